@@ -147,6 +147,7 @@ namespace MstRecord
             // 
             // dateTimePickerStart
             // 
+            this.dateTimePickerStart.Format = System.Windows.Forms.DateTimePickerFormat.Short;
             this.dateTimePickerStart.Location = new System.Drawing.Point(208, 8);
             this.dateTimePickerStart.Name = "dateTimePickerStart";
             this.dateTimePickerStart.Size = new System.Drawing.Size(130, 19);
@@ -162,6 +163,7 @@ namespace MstRecord
             // 
             // dateTimePickerEnd
             // 
+            this.dateTimePickerEnd.Format = System.Windows.Forms.DateTimePickerFormat.Short;
             this.dateTimePickerEnd.Location = new System.Drawing.Point(368, 8);
             this.dateTimePickerEnd.Name = "dateTimePickerEnd";
             this.dateTimePickerEnd.Size = new System.Drawing.Size(130, 19);
