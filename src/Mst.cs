@@ -2514,7 +2514,7 @@ namespace MstRecord
                     break;
                 }
                 // num = 0の時は＋５で、１以上は＋９なので、０の時は＋４で
-                hist.resGolf[i].Set(rxBuf, POS_PRM + 4 + j * 4, i);
+                hist.resGolf[i].Set(rxBuf, POS_PRM + 4 + j * 8, i);
                 j++;
             }
         }

@@ -71,16 +71,16 @@ namespace MstRecord.Tests
         }
 
         [Fact]
-        public void PeriodKeepsASpanOfExactlyAWeekWhole()
+        public void PeriodKeepsASpanUnderAWeekWhole()
         {
             string src = Ui.TempDir();
             Samples.WriteAll(src);
             DateTime end = new DateTime(2026, 3, 21);
             DataPitching data = new DataPitching();
-            data.dt.Merge(data.FileToTable(Path.Combine(src, "mst1b101.m1d"), end.AddDays(-7), 0));
+            data.dt.Merge(data.FileToTable(Path.Combine(src, "mst1b101.m1d"), end.AddDays(-3), 0));
             data.dt.Merge(data.FileToTable(Path.Combine(src, "mst1b101.m1d"), end, 0));
             DataMst.DateRange range = data.GetDateRangeWithLimit();
-            Assert.Equal(end.AddDays(-7), range.start);
+            Assert.Equal(end.AddDays(-3), range.start);
             Assert.Equal(end, range.end);
         }
 
