@@ -1091,11 +1091,8 @@ namespace MstRecord
                         Application.DoEvents();
                         System.Threading.Thread.Sleep(40);
                     }
-                    // 正常に応答がかえってきたなら、
-                    if (!F_rxErr && sw.ElapsedMilliseconds < timeoutTime)
-                    {
-                        ret = true; // リターンコマンドならtrueだけど
-                    }
+                    // 正常に応答がかえってきたときだけtrue（エラー応答・タイムアウトはfalse）
+                    ret = !F_rxErr && rxFlag;
                 }
             }
             return ret;

@@ -131,7 +131,7 @@ namespace MstRecord.Tests
                     using (Dialogs d = new Dialogs { Folder = folder, Act = Execute })
                     {
                         main.MainMenuStrip.Items[0].PerformClick();
-                        Assert.Equal(1, d.Messages.Count);
+                        Assert.Single(d.Messages);
                         Assert.Equal(folder == data ? "データ保存フォルダを読込むことはできません。"
                                    : folder == card ? "DateNoが制限まで達したため、読込み中断しました。"
                                    : "データがありません。", d.Messages[0]);
