@@ -48,7 +48,9 @@ namespace MstRecord
             timerPoll.Interval = 200;
             timerPoll.Tick += new EventHandler(timerPoll_Tick);
 
-            ClientSize = new Size(788, 383);
+            // The controls are laid out for 788x383 and scaled with the font, so the window takes
+            // their size as they are.
+            ClientSize = displaySprint.Size;
             FormBorderStyle = FormBorderStyle.FixedSingle;
             MaximizeBox = false;
             Text = "PCモニタ";
