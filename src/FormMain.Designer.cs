@@ -226,6 +226,7 @@ namespace MstRecord
             this.splitContainerDaily.Name = "splitContainerDaily";
             this.splitContainerDaily.Panel1.Controls.Add(this.dataGridViewDaily);
             this.splitContainerDaily.Panel2.Controls.Add(this.plotSurfaceDaily);
+            this.splitContainerDaily.Size = new System.Drawing.Size(976, 475);
             this.splitContainerDaily.SplitterDistance = 420;
             // 
             // dataGridViewDaily
@@ -251,6 +252,7 @@ namespace MstRecord
             this.splitContainerCurve.Name = "splitContainerCurve";
             this.splitContainerCurve.Panel1.Controls.Add(this.dataGridViewCurve);
             this.splitContainerCurve.Panel2.Controls.Add(this.plotSurfaceCurve);
+            this.splitContainerCurve.Size = new System.Drawing.Size(976, 475);
             this.splitContainerCurve.SplitterDistance = 420;
             // 
             // dataGridViewCurve

@@ -1,0 +1,268 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.ExceptionServices;
+using System.Windows.Forms;
+using MstRecord.Properties;
+using MstRecord.Stubs;
+using Xunit;
+
+namespace MstRecord.Tests
+{
+    /// <summary>
+    /// Device settings (J6) and the PC monitor (J8), opened from the main menu, and the rules they rest on.
+    /// </summary>
+    public class MonitorSettingTests
+    {
+        /// <summary>
+        /// Publishes the device (null: none) in a folder of this test's own, starts the main window
+        /// and runs body; then ends the Mst, with its port, so that the next test starts afresh.
+        /// </summary>
+        static void WithMain(Device device, Action<FormMain> body)
+        {
+            string folder = Ui.TempDir();
+            Environment.SetEnvironmentVariable("MSTRECORD_DEVICE_PORTS", folder);
+            device?.Start();
+            try
+            {
+                Ui.Run(() =>
+                {
+                    Settings.Default.dataPath = Ui.TempDir();
+                    Settings.Default.splash = false;
+                    Settings.Default.curCategory = 0;
+                    FormMain main = Ui.StartMain();
+                    try
+                    {
+                        body(main);
+                    }
+                    finally
+                    {
+                        Mst m = Mst.GetInstance;
+                        m.Show();
+                        m.Close();
+                    }
+                });
+            }
+            finally
+            {
+                device?.Stop();
+                Directory.Delete(folder, true);
+            }
+        }
+
+        /// <summary>
+        /// Opens 設定 from the menu and runs body on the dialog from its own message loop, so that the
+        /// message boxes body opens get answered. A dialog body leaves open is closed after a second
+        /// (leftOpen). Returns the message boxes' texts.
+        /// </summary>
+        static List<string> OnSettingDialog(FormMain main, Action<SettingDialog> body, out bool leftOpen)
+        {
+            Exception error = null;
+            DateTime? done = null;
+            bool open = false;
+            using (Dialogs d = new Dialogs { Answer = DialogResult.OK })
+            {
+                d.Act = f =>
+                {
+                    SettingDialog s = f as SettingDialog;
+                    if (s == null || !s.Visible || open)
+                    {
+                        return;
+                    }
+                    if (s.Tag == null)
+                    {
+                        s.Tag = "driven";
+                        s.BeginInvoke((Action)(() =>
+                        {
+                            try { body(s); }
+                            catch (Exception e) { error = e; }
+                            done = DateTime.Now;
+                        }));
+                    }
+                    else if (done != null && DateTime.Now > done.Value.AddSeconds(1))
+                    {
+                        open = true;
+                        s.Close();
+                    }
+                };
+                main.MainMenuStrip.Items[1].PerformClick();
+                leftOpen = open;
+                if (error != null)
+                {
+                    ExceptionDispatchInfo.Capture(error).Throw();
+                }
+                return d.Messages;
+            }
+        }
+
+        static T Get<T>(object o, string field)
+        {
+            return (T)o.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
+        }
+
+        /// <summary>Types text into the golf grid's cell col and leaves the cell; returns the cell's value then.</summary>
+        static int EditCoef(DataGridView grid, int col, string text)
+        {
+            grid.CurrentCell = grid.Rows[0].Cells[col];
+            grid.BeginEdit(true);
+            grid.EditingControl.Text = text;
+            grid.CurrentCell = grid.Rows[0].Cells[col + 1];
+            return Convert.ToInt32(grid.Rows[0].Cells[col].Value);
+        }
+
+        [Fact]
+        public void SettingsAreReadEditedAndWrittenBackToTheDevice()
+        {
+            WithMain(new Device(), main =>
+            {
+                Mst mst = main.mst;
+                mst.setting.sysBlinkTime = 7;
+                Assert.True(mst.Cmd_SaveSetting2());
+                mst.setting = new Mst.Setting();
+
+                bool leftOpen;
+                List<string> messages = OnSettingDialog(main, s =>
+                {
+                    NumericUpDown blink = Ui.Find<NumericUpDown>(s, "numericUpDownSysBrink");
+                    Button ok = Ui.Find<Button>(s, "buttonSave");
+                    Assert.Equal(3, blink.Value);
+                    Assert.False(ok.Enabled);
+                    Ui.Find<Button>(s, "buttonLoad").PerformClick();
+                    Assert.Equal(7, blink.Value);
+                    Assert.True(ok.Enabled);
+
+                    blink.Value = 5;
+                    Get<TabControl>(s, "tabControlMst").SelectedIndex = 2;
+                    Assert.Equal(120, EditCoef(Ui.Find<DataGridView>(s, "dataGridViewGolf"), 2, "120"));
+                    ok.PerformClick();
+                }, out leftOpen);
+
+                Assert.Empty(messages);
+                Assert.False(leftOpen);
+                Assert.False(mst.SerialPortIsOpen());
+                mst.setting = new Mst.Setting();
+                Assert.True(mst.Cmd_LoadSetting2());
+                Assert.Equal(5, mst.setting.sysBlinkTime);
+                Assert.Equal(120, mst.setting.golfClubCoef[2]);
+                Assert.Equal(100, mst.setting.golfClubCoef[1]);
+            });
+        }
+
+        [Fact]
+        public void WithoutADeviceReadingSaysItCannotConnect()
+        {
+            WithMain(null, main =>
+            {
+                bool leftOpen;
+                List<string> messages = OnSettingDialog(main, s =>
+                {
+                    Ui.Find<Button>(s, "buttonLoad").PerformClick();
+                    Assert.False(Ui.Find<Button>(s, "buttonSave").Enabled);
+                    s.Close();
+                }, out leftOpen);
+                Assert.Equal(new[] { "MST-1に接続できません。" }, messages);
+            });
+        }
+
+        [Fact]
+        public void TheMonitorShowsTheLatestResultOfItsModeWithTheSprintGhost()
+        {
+            Device device = new Device();
+            WithMain(device, main =>
+            {
+                main.MainMenuStrip.Items[2].PerformClick();
+                DisplayMain monitor = Application.OpenForms.OfType<DisplayMain>().Single();
+                Control pitching = Get<Control>(monitor, "displayPitching");
+                Control sprint = Get<Control>(monitor, "displaySprint");
+                Mst.MeasResult[] results = null;
+                Func<int, bool> sprintOf = n => (results = Get<Mst.MeasResult[]>(monitor, "results"))[0].resSprint.vNum == n;
+
+                device.Feed("b1 140 128 18 0");
+                Ui.Pump(5000, () => pitching.Visible);
+                Assert.True(pitching.Visible);
+                Assert.NotNull(Ui.Find<PictureBox>(pitching, "pictureBoxB1").Image);
+                Assert.Equal(140, results == null ? Get<Mst.MeasResult[]>(monitor, "results")[0].resPitching.v0 : 0);
+
+                device.Feed("sprt 2 4 6");
+                Ui.Pump(5000, () => sprintOf(3));
+                device.Feed("sprt 2 4 6 7 8");
+                Ui.Pump(5000, () => sprintOf(5));
+                Assert.True(sprint.Visible && !pitching.Visible);
+                Assert.Equal(5, results[0].resSprint.vNum);
+                Assert.Equal(3, results[1].resSprint.vNum);
+
+                device.Feed("b2 100 80 150 4");
+                Ui.Pump(5000, () => !sprint.Visible);
+                Assert.Empty(monitor.Controls.Cast<Control>().Where(c => c.Visible));
+
+                Assert.True(main.mst.SerialPortIsOpen());
+                monitor.Close();
+                Assert.False(main.mst.SerialPortIsOpen());
+                Assert.False(Get<bool>(device, "remote"));
+            });
+        }
+
+        [Fact]
+        public void AGolfCoefficientOutside50To150OrNotWholeIsRefused()
+        {
+            WithMain(null, main =>
+            {
+                bool leftOpen;
+                OnSettingDialog(main, s =>
+                {
+                    Get<TabControl>(s, "tabControlMst").SelectedIndex = 2;
+                    DataGridView grid = Ui.Find<DataGridView>(s, "dataGridViewGolf");
+                    Assert.Equal(100, EditCoef(grid, 0, "151"));
+                    Assert.Equal(100, EditCoef(grid, 0, "49"));
+                    Assert.Equal(100, EditCoef(grid, 0, "1.5"));
+                    Assert.Equal(150, EditCoef(grid, 0, "150"));
+                    Assert.Equal(50, EditCoef(grid, 1, "50"));
+                    s.Close();
+                }, out leftOpen);
+            });
+        }
+
+        [Fact]
+        public void DefaultsResetOnlyTheShownPage()
+        {
+            WithMain(null, main =>
+            {
+                bool leftOpen;
+                OnSettingDialog(main, s =>
+                {
+                    NumericUpDown pitching = Ui.Find<NumericUpDown>(s, "numericUpDownPitchingMinSpeed");
+                    NumericUpDown blink = Ui.Find<NumericUpDown>(s, "numericUpDownSysBrink");
+                    Mst.Setting def = new Mst.Setting();
+                    pitching.Value = def.pittingMinSpeed + 10;
+                    blink.Value = def.sysBlinkTime + 2;
+                    Get<TabControl>(s, "tabControlMst").SelectedIndex = 5;
+                    Ui.Find<Button>(s, "buttonLoadDef").PerformClick();
+                    Assert.Equal(def.sysBlinkTime, blink.Value);
+                    Assert.Equal(def.pittingMinSpeed + 10, pitching.Value);
+                    s.Close();
+                }, out leftOpen);
+            });
+        }
+
+        [Fact]
+        public void BlinkIsOnInTheUpperHalfOfEachSecondThenTakesItsEndState()
+        {
+            BlinkResult blink = new BlinkResult();
+            blink.Set(1800, false);
+            var seen = new List<string>();
+            while (blink.routine(200))
+            {
+                seen.Add(blink.IsOn() ? "on" : "off");
+            }
+            // 1600 1400 1200 1000 800 600 400 200 0 left, then the end state
+            Assert.Equal("on off off off on on off off off off", string.Join(" ", seen));
+            Assert.False(blink.routine(200));
+
+            blink.Set(1800, true);
+            while (blink.routine(200)) { }
+            Assert.True(blink.IsOn());
+        }
+    }
+}
