@@ -2264,9 +2264,10 @@ namespace MstRecord
                 value < SettingDialog.golfClubCoefMin ||
                 value > SettingDialog.golfClubCoefMax)
             {
-                // Cancels the edit without setting e.Cancel, so the cell keeps its previous value
-                // and focus can still leave it.
+                // The typed value is dropped and the cell keeps its previous value. e.Cancel is
+                // needed too, since under Mono CancelEdit alone still commits the typed value.
                 dgv.CancelEdit();   // 変更を適用せず編集モードを終了する。
+                e.Cancel = true;
             }
         }
 

@@ -72,6 +72,8 @@ namespace MstRecord.Tests
                 Assert.Equal(new Point(120, 80), main.Location);
                 Assert.Equal(3, Ui.Find<ComboBox>(main, "comboBoxCategory").SelectedIndex);
                 Assert.Equal(2, main.dataSprint.dt.Rows.Count);
+                // The sprint indicators are read with the device's max-speed condition.
+                Assert.Equal(30f, main.dataSprint.dt.Rows[0]["最高速度"]);
                 Assert.Equal(2, Ui.Find<DataGridView>(main, "dataGridViewRecord").RowCount);
             });
         }

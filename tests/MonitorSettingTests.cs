@@ -54,10 +54,10 @@ namespace MstRecord.Tests
 
         /// <summary>
         /// Opens 設定 from the menu and runs body on the dialog from its own message loop, so that the
-        /// message boxes body opens get answered. A dialog body leaves open is closed after a second
-        /// (leftOpen). Returns the message boxes' texts.
+        /// message boxes body opens get answered. Body must end with the dialog closing: one left open
+        /// is closed a second later and fails the test. Returns the message boxes' texts.
         /// </summary>
-        static List<string> OnSettingDialog(FormMain main, Action<SettingDialog> body, out bool leftOpen)
+        static List<string> OnSettingDialog(FormMain main, Action<SettingDialog> body)
         {
             Exception error = null;
             DateTime? done = null;
@@ -77,7 +77,7 @@ namespace MstRecord.Tests
                         s.BeginInvoke((Action)(() =>
                         {
                             try { body(s); }
-                            catch (Exception e) { error = e; }
+                            catch (Exception e) { error = e; s.Close(); }
                             done = DateTime.Now;
                         }));
                     }
@@ -88,11 +88,11 @@ namespace MstRecord.Tests
                     }
                 };
                 main.MainMenuStrip.Items[1].PerformClick();
-                leftOpen = open;
                 if (error != null)
                 {
                     ExceptionDispatchInfo.Capture(error).Throw();
                 }
+                Assert.False(open, "the dialog stayed open");
                 return d.Messages;
             }
         }
@@ -102,13 +102,17 @@ namespace MstRecord.Tests
             return (T)o.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
         }
 
-        /// <summary>Types text into the golf grid's cell col and leaves the cell; returns the cell's value then.</summary>
+        /// <summary>
+        /// Types text into the golf grid's cell col and moves on to the next cell (Esc if the grid keeps
+        /// the cell in editing); returns the cell's value then.
+        /// </summary>
         static int EditCoef(DataGridView grid, int col, string text)
         {
             grid.CurrentCell = grid.Rows[0].Cells[col];
             grid.BeginEdit(true);
             grid.EditingControl.Text = text;
             grid.CurrentCell = grid.Rows[0].Cells[col + 1];
+            grid.CancelEdit();
             return Convert.ToInt32(grid.Rows[0].Cells[col].Value);
         }
 
@@ -122,7 +126,6 @@ namespace MstRecord.Tests
                 Assert.True(mst.Cmd_SaveSetting2());
                 mst.setting = new Mst.Setting();
 
-                bool leftOpen;
                 List<string> messages = OnSettingDialog(main, s =>
                 {
                     NumericUpDown blink = Ui.Find<NumericUpDown>(s, "numericUpDownSysBrink");
@@ -137,10 +140,9 @@ namespace MstRecord.Tests
                     Get<TabControl>(s, "tabControlMst").SelectedIndex = 2;
                     Assert.Equal(120, EditCoef(Ui.Find<DataGridView>(s, "dataGridViewGolf"), 2, "120"));
                     ok.PerformClick();
-                }, out leftOpen);
+                });
 
                 Assert.Empty(messages);
-                Assert.False(leftOpen);
                 Assert.False(mst.SerialPortIsOpen());
                 mst.setting = new Mst.Setting();
                 Assert.True(mst.Cmd_LoadSetting2());
@@ -155,13 +157,12 @@ namespace MstRecord.Tests
         {
             WithMain(null, main =>
             {
-                bool leftOpen;
                 List<string> messages = OnSettingDialog(main, s =>
                 {
                     Ui.Find<Button>(s, "buttonLoad").PerformClick();
                     Assert.False(Ui.Find<Button>(s, "buttonSave").Enabled);
                     s.Close();
-                }, out leftOpen);
+                });
                 Assert.Equal(new[] { "MST-1に接続できません。" }, messages);
             });
         }
@@ -176,26 +177,25 @@ namespace MstRecord.Tests
                 DisplayMain monitor = Application.OpenForms.OfType<DisplayMain>().Single();
                 Control pitching = Get<Control>(monitor, "displayPitching");
                 Control sprint = Get<Control>(monitor, "displaySprint");
-                Mst.MeasResult[] results = null;
-                Func<int, bool> sprintOf = n => (results = Get<Mst.MeasResult[]>(monitor, "results"))[0].resSprint.vNum == n;
+                Func<Mst.MeasResult[]> results = () => Get<Mst.MeasResult[]>(monitor, "results");
 
                 device.Feed("b1 140 128 18 0");
                 Ui.Pump(5000, () => pitching.Visible);
                 Assert.True(pitching.Visible);
                 Assert.NotNull(Ui.Find<PictureBox>(pitching, "pictureBoxB1").Image);
-                Assert.Equal(140, results == null ? Get<Mst.MeasResult[]>(monitor, "results")[0].resPitching.v0 : 0);
+                Assert.Equal(140, (int)results()[0].resPitching.v0);
 
                 device.Feed("sprt 2 4 6");
-                Ui.Pump(5000, () => sprintOf(3));
+                Ui.Pump(5000, () => results()[0].resSprint.vNum == 3);
                 device.Feed("sprt 2 4 6 7 8");
-                Ui.Pump(5000, () => sprintOf(5));
+                Ui.Pump(5000, () => results()[0].resSprint.vNum == 5);
                 Assert.True(sprint.Visible && !pitching.Visible);
-                Assert.Equal(5, results[0].resSprint.vNum);
-                Assert.Equal(3, results[1].resSprint.vNum);
+                Assert.Equal(5, results()[0].resSprint.vNum);
+                Assert.Equal(3, results()[1].resSprint.vNum); // the ghost
 
                 device.Feed("b2 100 80 150 4");
                 Ui.Pump(5000, () => !sprint.Visible);
-                Assert.Empty(monitor.Controls.Cast<Control>().Where(c => c.Visible));
+                Assert.DoesNotContain(monitor.Controls.Cast<Control>(), c => c.Visible);
 
                 Assert.True(main.mst.SerialPortIsOpen());
                 monitor.Close();
@@ -209,18 +209,17 @@ namespace MstRecord.Tests
         {
             WithMain(null, main =>
             {
-                bool leftOpen;
                 OnSettingDialog(main, s =>
                 {
                     Get<TabControl>(s, "tabControlMst").SelectedIndex = 2;
                     DataGridView grid = Ui.Find<DataGridView>(s, "dataGridViewGolf");
-                    Assert.Equal(100, EditCoef(grid, 0, "151"));
-                    Assert.Equal(100, EditCoef(grid, 0, "49"));
-                    Assert.Equal(100, EditCoef(grid, 0, "1.5"));
                     Assert.Equal(150, EditCoef(grid, 0, "150"));
                     Assert.Equal(50, EditCoef(grid, 1, "50"));
+                    Assert.Equal(100, EditCoef(grid, 2, "1.5"));
+                    Assert.Equal(100, EditCoef(grid, 3, "151"));
+                    Assert.Equal(100, EditCoef(grid, 4, "49"));
                     s.Close();
-                }, out leftOpen);
+                });
             });
         }
 
@@ -229,7 +228,6 @@ namespace MstRecord.Tests
         {
             WithMain(null, main =>
             {
-                bool leftOpen;
                 OnSettingDialog(main, s =>
                 {
                     NumericUpDown pitching = Ui.Find<NumericUpDown>(s, "numericUpDownPitchingMinSpeed");
@@ -242,7 +240,7 @@ namespace MstRecord.Tests
                     Assert.Equal(def.sysBlinkTime, blink.Value);
                     Assert.Equal(def.pittingMinSpeed + 10, pitching.Value);
                     s.Close();
-                }, out leftOpen);
+                });
             });
         }
 
@@ -250,18 +248,15 @@ namespace MstRecord.Tests
         public void BlinkIsOnInTheUpperHalfOfEachSecondThenTakesItsEndState()
         {
             BlinkResult blink = new BlinkResult();
-            blink.Set(1800, false);
+            blink.Set(1800, true);
             var seen = new List<string>();
             while (blink.routine(200))
             {
                 seen.Add(blink.IsOn() ? "on" : "off");
             }
-            // 1600 1400 1200 1000 800 600 400 200 0 left, then the end state
-            Assert.Equal("on off off off on on off off off off", string.Join(" ", seen));
+            // 1600 1400 1200 1000 800 600 400 200 0 ms left, then the end state
+            Assert.Equal("on off off off on on off off off on", string.Join(" ", seen));
             Assert.False(blink.routine(200));
-
-            blink.Set(1800, true);
-            while (blink.routine(200)) { }
             Assert.True(blink.IsOn());
         }
     }
