@@ -205,6 +205,35 @@ namespace MstRecord.Tests
         }
 
         [Fact]
+        public void TheAppPageSetsTheDataFolderAndTheMainWindowReadsIt()
+        {
+            WithMain(null, main =>
+            {
+                string data = Ui.TempDir();
+                DataPitching pitching = new DataPitching();
+                Samples.WriteAll(data);
+                pitching.dt.Merge(pitching.FileToTable(Path.Combine(data, "mst1b101.m1d"), DateTime.Today, 0));
+                pitching.Write(data);
+                string created = Path.Combine(data, "new");
+                foreach (string folder in new[] { data, created })
+                {
+                    List<string> messages = OnSettingDialog(main, s =>
+                    {
+                        Get<TabControl>(s, "tabControl2").SelectedIndex = 1;
+                        Ui.Find<TextBox>(s, "textBoxApliFolderName").Text = folder;
+                        Ui.Find<CheckBox>(s, "checkBoxSplash").Checked = false;
+                        Ui.Find<Button>(s, "buttonApliOk").PerformClick();
+                    });
+                    Assert.Equal(folder, Settings.Default.dataPath);
+                    Assert.False(Settings.Default.splash);
+                    Assert.Equal(folder == data ? 3 : 0, main.dataPitching.dt.Rows.Count);
+                    Assert.Equal(folder == data ? 0 : 1, messages.Count);
+                }
+                Assert.True(Directory.Exists(created));
+            });
+        }
+
+        [Fact]
         public void AGolfCoefficientOutside50To150OrNotWholeIsRefused()
         {
             WithMain(null, main =>
