@@ -2264,8 +2264,8 @@ namespace MstRecord
                 value < SettingDialog.golfClubCoefMin ||
                 value > SettingDialog.golfClubCoefMax)
             {
-                // The typed value is dropped and the cell keeps its previous value. e.Cancel is
-                // needed too, since under Mono CancelEdit alone still commits the typed value.
+                // The typed value is dropped and the cell shows its previous value; e.Cancel keeps
+                // focus on the cell, since under Mono CancelEdit alone still commits the typed value.
                 dgv.CancelEdit();   // 変更を適用せず編集モードを終了する。
                 e.Cancel = true;
             }
