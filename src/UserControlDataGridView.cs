@@ -84,9 +84,9 @@ namespace MstRecord
         /// </summary>
         public void SetSourceDataTable(DataTable dt, ref string[] headList)
         {
-            RowCount = dt.Rows.Count;
             this.dt = dt;
             this.headList = headList;
+            RowCount = dt.Rows.Count;
             CellValueNeeded += UserControlDataGridView_CellValueNeeded;
             VirtualMode = true;
             // DisplayedCells measures only visible rows; AllCells would request a value for every
@@ -100,8 +100,8 @@ namespace MstRecord
         /// </summary>
         public void UpdateCountDataTable(DataTable dt)
         {
-            RowCount = dt.Rows.Count;
             this.dt = dt;
+            RowCount = dt.Rows.Count;
         }
 
         private void UserControlDataGridView_CellValueNeeded(object sender, DataGridViewCellValueEventArgs e)

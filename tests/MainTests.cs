@@ -202,6 +202,30 @@ namespace MstRecord.Tests
         }
 
         [Fact]
+        public void RecordsFollowTheCategoryToAListWithMoreColumns()
+        {
+            Ui.Run(() =>
+            {
+                string data = Ui.TempDir();
+                foreach (DataMst kind in new DataMst[] { new DataPitching(), new DataBatting(), new DataGolf(), new DataSprint(), new DataCar() })
+                {
+                    WriteData(kind, kind.MST1_FILENAME.Replace("??", "01"), data, DateTime.Today);
+                }
+                Settle(data, 0);
+                FormMain main = Ui.StartMain();
+
+                ComboBox category = Ui.Find<ComboBox>(main, "comboBoxCategory");
+                DataGridView grid = Ui.Find<DataGridView>(main, "dataGridViewRecord");
+                category.SelectedIndex = 4;
+                Assert.Equal(1, grid.RowCount);
+                category.SelectedIndex = 3;
+                Assert.Equal(2, grid.RowCount);
+                Assert.Equal(30f, grid.Rows[0].Cells["最高速度"].Value);
+                Assert.NotNull(grid.Rows[0].Cells["維持距離"].Value);
+            });
+        }
+
+        [Fact]
         public void SpeedCurveFollowsTheSelectedRecordByTimeOrDistance()
         {
             Ui.Run(() =>
