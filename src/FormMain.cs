@@ -167,6 +167,12 @@ namespace MstRecord
                 ResetPeriod();
                 ShowViews();
             }
+            else if (dataSprint.keepCond != mst.setting.GetSprintMaxSpeedCnd())
+            {
+                dataSprint.keepCond = mst.setting.GetSprintMaxSpeedCnd();
+                dataSprint.FillTable();
+                ShowViews();
+            }
         }
 
         private void toolStripMenuItemPcMoni_Click(object sender, EventArgs e)

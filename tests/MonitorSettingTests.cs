@@ -17,10 +17,10 @@ namespace MstRecord.Tests
     public class MonitorSettingTests
     {
         /// <summary>
-        /// Publishes the device (null: none) in a folder of this test's own, starts the main window
-        /// and runs body; then ends the Mst, with its port, so that the next test starts afresh.
+        /// Publishes the device (null: none) in a folder of this test's own, lets seed write the data
+        /// folder, starts the main window and runs body; then ends the Mst, with its port, so that the next test starts afresh.
         /// </summary>
-        static void WithMain(Device device, Action<FormMain> body)
+        static void WithMain(Device device, Action<FormMain> body, Action<string> seed = null)
         {
             string folder = Ui.TempDir();
             Environment.SetEnvironmentVariable("MSTRECORD_DEVICE_PORTS", folder);
@@ -30,6 +30,7 @@ namespace MstRecord.Tests
                 Ui.Run(() =>
                 {
                     Settings.Default.dataPath = Ui.TempDir();
+                    seed?.Invoke(Settings.Default.dataPath);
                     Settings.Default.splash = false;
                     Settings.Default.curCategory = 0;
                     FormMain main = Ui.StartMain();
@@ -149,6 +150,34 @@ namespace MstRecord.Tests
                 Assert.Equal(5, mst.setting.sysBlinkTime);
                 Assert.Equal(120, mst.setting.golfClubCoef[2]);
                 Assert.Equal(100, mst.setting.golfClubCoef[1]);
+            });
+        }
+
+        [Fact]
+        public void ANewHoldConditionUpdatesTheSprintListOnOk()
+        {
+            WithMain(new Device(), main =>
+            {
+                Ui.Find<ComboBox>(main, "comboBoxCategory").SelectedIndex = 3;
+                DataGridView grid = Ui.Find<DataGridView>(main, "dataGridViewRecord");
+                Assert.Equal(0.3f, grid.Rows[0].Cells["維持時間"].Value);
+
+                OnSettingDialog(main, s =>
+                {
+                    Ui.Find<Button>(s, "buttonLoad").PerformClick();
+                    Ui.Find<ComboBox>(s, "comboBoxSprintMaxSpeedCnd").SelectedIndex = 4; // -5 km/h
+                    Ui.Find<Button>(s, "buttonSave").PerformClick();
+                });
+                Assert.Equal(0.6f, grid.Rows[0].Cells["維持時間"].Value);
+            }, data =>
+            {
+                // One run up to 30 km/h in 3 km/h steps, then down 1 km/h a sample to 20 km/h.
+                string m1d = Path.Combine(Ui.TempDir(), "mst1sp.m1d");
+                File.WriteAllLines(m1d, new[] { "M1SP10", "20," }.Concat(Enumerable.Range(0, 400)
+                    .Select(i => (i < 10 ? 3 * (i + 1) : i < 20 ? 39 - i : 0).ToString())));
+                DataSprint sprint = new DataSprint();
+                sprint.dt.Merge(sprint.FileToTable(m1d, DateTime.Today, 0));
+                sprint.Write(data);
             });
         }
 
