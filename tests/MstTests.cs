@@ -119,6 +119,9 @@ namespace MstRecord.Tests
                 {
                     Assert.Equal(i, mst.hist.resGolf[i].distance);
                 }
+                // block 3 came after the longer block 2 reply; the slot past the last record is empty
+                Mst.ResultGolf past = mst.hist.resGolf[400];
+                Assert.Equal("0 0 0 0", string.Join(" ", past.headspeed, past.ballspeed, past.distance, past.meet));
 
                 // the clears
                 Assert.True(mst.Cmd_NoCount());

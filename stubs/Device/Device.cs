@@ -384,8 +384,8 @@ namespace MstRecord.Stubs
 
         byte[] History(byte c1, byte c2, byte[] p, bool clear)
         {
-            // request: mode, block; reply: mode, block, count, then the records (none for a clear;
-            // none for sprint and car either, as Mst reads no records for them)
+            // request: mode, block; reply: mode, block, count, then every slot of the records (none for
+            // a clear; none for sprint and car either, as Mst reads no records for them)
             if (p.Length < 2 || !histories.ContainsKey((Mode)p[0]) || ((Mode)p[0] == Mode.golf && p[1] >= GolfBlockSize.Length))
             {
                 return Error(c1, c2, ErrParameter);
@@ -397,16 +397,19 @@ namespace MstRecord.Stubs
             }
             int top = 0;
             int num = 0;
+            int slots = 0;
             if (!clear && (Mode)p[0] == Mode.golf)
             {
                 for (int b = 0; b < p[1]; b++)
                 {
                     top += GolfBlockSize[b];
                 }
-                num = Math.Max(0, Math.Min(GolfBlockSize[p[1]], history.Count - top));
+                slots = GolfBlockSize[p[1]];
+                num = Math.Max(0, Math.Min(slots, history.Count - top));
             }
             else if (!clear && ((Mode)p[0] == Mode.b1 || (Mode)p[0] == Mode.b2))
             {
+                slots = HistoryMax((Mode)p[0]);
                 num = history.Count;
             }
             var r = new List<byte> { p[0], p[1], (byte)(history.Count & 0xff), (byte)(history.Count >> 8) };
@@ -414,6 +417,8 @@ namespace MstRecord.Stubs
             {
                 r.AddRange(history[i]);
             }
+            // Mst decodes every slot of the reply, so the slots past the history are sent as zeros.
+            r.AddRange(new byte[(slots - num) * ((Mode)p[0] == Mode.golf ? 8 : 4)]);
             return Frame(c1, c2, r.ToArray());
         }
 
