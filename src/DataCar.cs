@@ -99,7 +99,7 @@ namespace MstRecord
                         if (cnt == 0)
                         {
                             string[] strDatas = strBuff.Split(',');
-                            if (strDatas.Length < 1) continue;
+                            if (strDatas.Length < 2) continue;
                             //プロパティ読み込み
                             if(!int.TryParse(strDatas[0], out recordMax)) break;
                             if(!float.TryParse(strDatas[1], out correctAngle)) break;

@@ -74,26 +74,36 @@ namespace MstRecord
             dt.Columns.Add("No", typeof(Int32));
         }
 
-        public void Read(string path)
+        /// <returns>false when the data file could not be loaded whole</returns>
+        public bool Read(string path)
         {
+            bool ok = true;
             try
             {
-                // The table is cleared first, so a missing file or a failed load leaves it empty
-                // or partly loaded, and no error is reported.
+                // The table is cleared first, so a missing file leaves it empty and a failed load
+                // leaves it empty or partly loaded; the failure is returned as false.
                 dt.Clear();
                 string fn = Path.Combine(path, DATA_FILENAME);
                 if (File.Exists(fn))
                 {
                     DataUtil du = new DataUtil();
-                    du.CsvToDatatable(dt, fn);
+                    ok = du.CsvToDatatable(dt, fn);
                     // Runs FillTable, then CalcDateRange, then CalcRowCount. The range is taken
                     // from the filled rows and the row count filters by that range, so the order
                     // matters. Read does not return until the thread ends, polling every 100 ms.
+                    // An exception on the thread is caught there, so it cannot end the program.
                     ThreadStart ts = new ThreadStart(() =>
                     {
-                        FillTable();
-                        CalcDateRange();
-                        CalcRowCount();
+                        try
+                        {
+                            FillTable();
+                            CalcDateRange();
+                            CalcRowCount();
+                        }
+                        catch (Exception)
+                        {
+                            ok = false;
+                        }
                     });
                     Thread thread = new Thread(ts);
                     thread.Start();
@@ -105,10 +115,13 @@ namespace MstRecord
             }
             catch (Exception)
             {
+                ok = false;
             }
+            return ok;
         }
 
-        public void Write(string path)
+        /// <returns>false when the data file could not be written whole</returns>
+        public bool Write(string path)
         {
             try
             {
@@ -118,10 +131,11 @@ namespace MstRecord
                 // The file is written in the same key order that CalcRowCount and DateRangeCopy
                 // use for Sn.
                 dv.Sort = "Date ASC, DateNo ASC, FileNo ASC, No ASC";
-                du.DatatableToCsv(fn, dv.ToTable(),mrdHeader);
+                return du.DatatableToCsv(fn, dv.ToTable(),mrdHeader);
             }
             catch (Exception)
             {
+                return false;
             }
         }
 

@@ -165,9 +165,9 @@ namespace MstRecord {
                 DataUtil dataUtil = new DataUtil();
 
                 row["DateId"] = dataUtil.MakeDateId(date, dateNo, fileNo, n);
-                // Recomputed from the stored 初速 and 終速 columns, which already hold 0 wherever
-                // their flag was not 1 on reading.
-                row["速度差"] = 投速 - 終速;
+                // The data file keeps no flags, but 初速 and 終速 hold 0 wherever their flag was
+                // not 1, so a 0 in either gives 0 as FileToTable's rule does.
+                row["速度差"] = (投速 != 0 && 終速 != 0 ? 投速 - 終速 : 0);
             }
         }
     }

@@ -192,27 +192,36 @@ namespace MstRecord
                 formProg.Set("読込み中...", "データファイルチェック", prog, max);
 
                 String readPath = Properties.Settings.Default.dataPath;
+                bool readOk = true;
                 if (isMade[0])
                 {
                     // The current data file is loaded first so the imported rows are added to the
                     // existing table, not written in its place.
-                    formMain.dataPitching.Read(readPath);
+                    readOk &= formMain.dataPitching.Read(readPath);
                 }
                 if (isMade[1])
                 {
-                    formMain.dataBatting.Read(readPath);
+                    readOk &= formMain.dataBatting.Read(readPath);
                 }
                 if (isMade[2])
                 {
-                    formMain.dataGolf.Read(readPath);
+                    readOk &= formMain.dataGolf.Read(readPath);
                 }
                 if (isMade[3])
                 {
-                    formMain.dataSprint.Read(readPath);
+                    readOk &= formMain.dataSprint.Read(readPath);
                 }
                 if (isMade[4])
                 {
-                    formMain.dataCar.Read(readPath);
+                    readOk &= formMain.dataCar.Read(readPath);
+                }
+                // A data file that did not load whole would be written back without the rows it
+                // lost, so nothing is imported.
+                if (!readOk)
+                {
+                    formProg.Close();
+                    MessageBox.Show("読込み失敗しました。", "MstRecord", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    return;
                 }
 
                 if (!formProg.userBreak)
@@ -322,8 +331,8 @@ namespace MstRecord
                             for (int i = 0; i < isMade.Length; i++)
                             {
                                 // After the first failed backup, no later type is backed up and
-                                // nothing is written at all. Types already moved to .bak stay
-                                // moved.
+                                // nothing is written at all. Backups are copies, so every data
+                                // file stays in place.
                                 if (success == false) break;
 
                                 // file stays "" for types not imported. File.Exists returns false
@@ -368,14 +377,13 @@ namespace MstRecord
                                     if (File.Exists(file))
                                     {
                                         // There is one backup per data file, in the same folder.
-                                        // File.Move throws if the target exists, so the older
-                                        // backup is deleted first.
+                                        // The older backup is deleted first.
                                         String bak = Path.Combine(path, Path.GetFileNameWithoutExtension(file) + ".bak");
                                         if (File.Exists(bak))
                                         {
                                             File.Delete(bak);
                                         }
-                                        File.Move(file, bak);
+                                        File.Copy(file, bak);
                                         // 隠し属性を付与
                                         FileAttributes attributes = File.GetAttributes(bak);
                                         // The backup is hidden so it does not show next to the
@@ -389,29 +397,29 @@ namespace MstRecord
                                     success = false;
                                 }
                             }
-                            // Data is written only when every backup step succeeded. Exceptions
-                            // from Write are not caught here.
+                            // Data is written only when every backup step succeeded. A failed
+                            // write counts as a failed import, so the sources are kept.
                             if (success)
                             {
                                 if (isMade[0])
                                 {
-                                    formMain.dataPitching.Write(path);
+                                    success &= formMain.dataPitching.Write(path);
                                 }
                                 if (isMade[1])
                                 {
-                                    formMain.dataBatting.Write(path);
+                                    success &= formMain.dataBatting.Write(path);
                                 }
                                 if (isMade[2])
                                 {
-                                    formMain.dataGolf.Write(path);
+                                    success &= formMain.dataGolf.Write(path);
                                 }
                                 if (isMade[3])
                                 {
-                                    formMain.dataSprint.Write(path);
+                                    success &= formMain.dataSprint.Write(path);
                                 }
                                 if (isMade[4])
                                 {
-                                    formMain.dataCar.Write(path);
+                                    success &= formMain.dataCar.Write(path);
                                 }
                             }
 

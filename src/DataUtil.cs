@@ -312,17 +312,18 @@ namespace MstRecord
         /// </summary>
         /// <param name="filename"></param>
         /// <param name="dt"></param>
-        public void DatatableToCsv(string filename, DataTable dt)
+        public bool DatatableToCsv(string filename, DataTable dt)
         {
             // A null header list writes every column.
-            this.DatatableToCsv(filename, dt, null);
+            return this.DatatableToCsv(filename, dt, null);
         }
         /// <summary>
         /// DatatableからCSVファイル作成
         /// </summary>
         /// <param name="filename"></param>
         /// <param name="dt"></param>
-        public void DatatableToCsv(string filename, DataTable dt, List<string> headers)
+        /// <returns>false when the file could not be written whole</returns>
+        public bool DatatableToCsv(string filename, DataTable dt, List<string> headers)
         {
             try
             {
@@ -417,8 +418,9 @@ namespace MstRecord
             }
             catch (Exception )
             {
-
+                return false;
             }
+            return true;
         }
 
         /// <summary>
@@ -426,24 +428,31 @@ namespace MstRecord
         /// </summary>
         /// <param name="dt"></param>
         /// <param name="filename"></param>
-        public void CsvToDatatable(DataTable dt, string filename)
+        /// <returns>false when the file could not be loaded whole</returns>
+        public bool CsvToDatatable(DataTable dt, string filename)
         {
             try
             {
                 // A missing file leaves dt unchanged.
                 if (!File.Exists(filename))
                 {
-                    return;
+                    return true;
                 }
 
                 ArrayList records = new ArrayList();
                 // This thread sleeps in 100 ms steps until the worker ends, so the call returns
-                // only after the whole file is parsed.
-                System.Threading.Thread thread = new System.Threading.Thread(delegate () { records = this.CsvToArrayList(filename); });
+                // only after the whole file is parsed. The worker's exception is handed back here,
+                // where the catch below takes it.
+                Exception error = null;
+                System.Threading.Thread thread = new System.Threading.Thread(delegate () { try { records = this.CsvToArrayList(filename); } catch (Exception e) { error = e; } });
                 thread.Start();
                 while (thread.IsAlive)
                 {
                     System.Threading.Thread.Sleep(100);
+                }
+                if (error != null)
+                {
+                    throw error;
                 }
 
 
@@ -475,12 +484,12 @@ namespace MstRecord
                     for (int i = 0; i < al.Count; i++)
                     {
                         int index = columnIndex[i];
-                        // All quotes are stripped and any comma marks a list cell. For example,
-                        // 1.5,2,3 becomes float[] {1.5f, 2f, 3f}. Convert.ToSingle uses the
-                        // current culture.
+                        // All quotes are stripped and a comma in a float[] column marks a list
+                        // cell. For example, 1.5,2,3 becomes float[] {1.5f, 2f, 3f}.
+                        // Convert.ToSingle uses the current culture.
                         string fs = ((string)al[i]).Replace("\"", "");
                         string[] fss = fs.Split(',');
-                        if (fss.Length > 1)
+                        if (fss.Length > 1 && dt.Columns[index].DataType == typeof(float[]))
                         {
 
                             float[] f = new float[fss.Length];
@@ -492,10 +501,10 @@ namespace MstRecord
                         }
                         else
                         {
-                            // A single value is converted to the column type. An empty cell in a
-                            // numeric column throws and stops loading.
+                            // Any other cell is converted whole to the column type. An empty cell
+                            // in a numeric column throws and stops loading.
                             Type type = dt.Columns[index].DataType;
-                            row[index] = System.Convert.ChangeType(fss[0], type);
+                            row[index] = System.Convert.ChangeType(fs, type);
                         }
                     }
                     // Rows are added one at a time, so rows added before an exception stay in dt.
@@ -504,8 +513,9 @@ namespace MstRecord
             }
             catch (Exception )
             {
-
+                return false;
             }
+            return true;
         }
 
         /// <summary>

@@ -62,6 +62,7 @@ namespace MstRecord
 			pcMoniDraw.PlotGraph(plotSurface2D_Car, v, t, graphXTime, graphXs, graphXm,graphYKmh);
 
 			// bmp draw
+			if (pictureBoxCar.Image != null) pictureBoxCar.Image.Dispose();
 			pictureBoxCar.Image = new Bitmap(pictureBoxCar.Width, pictureBoxCar.Height);
 			Graphics g = Graphics.FromImage(pictureBoxCar.Image);
 			// A 400-pixel-wide box doubles every x offset.
@@ -78,6 +79,7 @@ namespace MstRecord
 			pcMoniDraw.PlotGraph(plotSurface2D_Car, new float[] {-1}, new float[] {0}, graphXTime, graphXs, graphXm,graphYKmh);
 
 			// bmp draw
+			if (pictureBoxCar.Image != null) pictureBoxCar.Image.Dispose();
 			pictureBoxCar.Image = new Bitmap(pictureBoxCar.Width, pictureBoxCar.Height);
 			Graphics g = Graphics.FromImage(pictureBoxCar.Image);
 			g.ScaleTransform(pictureBoxCar.Width / 200.0f, pictureBoxCar.Height / 383.0f);

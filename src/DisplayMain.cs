@@ -109,13 +109,14 @@ namespace MstRecord
                 ReqDisplayUpdate();
             }
 
-            if (polling)
+            // A poll started while another command waits would make that command give up.
+            Mst m = formMain.mst;
+            if (polling || m.cmdWaiting)
             {
                 return;
             }
             polling = true;
 
-            Mst m = formMain.mst;
             if (m.OpenSerialPort() && m.Cmd_GetStatus() && m.Cmd_GetResult())
             {
                 if (m.measResult.resultValid && m.status.measCount != measCount)

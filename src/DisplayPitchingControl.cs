@@ -24,6 +24,7 @@ namespace MstRecord
 		/// <param name="blink">データ有効/無効の点滅制御</param>
 		public void Draw(Mst.ResultPitching result,Boolean blink)
 		{
+			if (pictureBoxB1.Image != null) pictureBoxB1.Image.Dispose();
 			pictureBoxB1.Image = new Bitmap(pictureBoxB1.Width,pictureBoxB1.Height);
 			Graphics g = Graphics.FromImage(pictureBoxB1.Image);
 			// Digit positions below are in 788x383 design units, scaled to the box.

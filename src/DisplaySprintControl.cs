@@ -452,6 +452,8 @@ namespace MstRecord
         private void drawChar(bool valid, bool meas_on, float maxSpd, int maxSpdTime, int maxSpdDist, int maxSpdHoldTime, int maxSpdHoldDist, bool blink)
         {
             // Each call draws onto a new bitmap, so readouts from the last frame never remain.
+            // The last frame's bitmap is let go first.
+            if (pictureBoxSprt.Image != null) pictureBoxSprt.Image.Dispose();
             pictureBoxSprt.Image = new Bitmap(pictureBoxSprt.Width, pictureBoxSprt.Height);
             Graphics g = Graphics.FromImage(pictureBoxSprt.Image);
             // The layout positions below are for a 200 x 383 panel and are scaled to the real

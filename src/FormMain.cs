@@ -120,17 +120,22 @@ namespace MstRecord
 
         /// <summary>
         /// Reads the five data files of the data folder. The sprint indicators follow the
-        /// device's max-speed condition, so keepCond is set first.
+        /// device's max-speed condition, so keepCond is set first. A file that does not load
+        /// whole is said.
         /// </summary>
         private void ReadData()
         {
             string path = Properties.Settings.Default.dataPath;
             dataSprint.keepCond = mst.setting.GetSprintMaxSpeedCnd();
-            dataPitching.Read(path);
-            dataBatting.Read(path);
-            dataGolf.Read(path);
-            dataSprint.Read(path);
-            dataCar.Read(path);
+            bool ok = dataPitching.Read(path);
+            ok &= dataBatting.Read(path);
+            ok &= dataGolf.Read(path);
+            ok &= dataSprint.Read(path);
+            ok &= dataCar.Read(path);
+            if (!ok)
+            {
+                MessageBox.Show("読込み失敗しました。", "MstRecord", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+            }
         }
 
         private DataMst CurData()

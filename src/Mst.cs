@@ -908,6 +908,15 @@ namespace MstRecord
         /// Times each command's limit. TxCmdAndWaitResponse resets it at the start of every call.
         /// </summary>
         private System.Diagnostics.Stopwatch sw = new System.Diagnostics.Stopwatch();
+        /// <summary>
+        /// Counts the TxCmdAndWaitResponse calls, so that a call can tell that another one started
+        /// while it waited.
+        /// </summary>
+        private int cmdCalls = 0;
+        /// <summary>
+        /// Set while a command waits, so that a timer can leave the line to it.
+        /// </summary>
+        public bool cmdWaiting = false;
 
         private StringBuilder log = new StringBuilder(10000);
         private static readonly object padlock = new object();
@@ -1053,11 +1062,17 @@ namespace MstRecord
         // データを送って応答を受け取る
         private bool TxCmdAndWaitResponse(byte c1, byte c2, int timeoutTime, ref bool rxFlag)
         {
-            // Sends one command and blocks the UI thread until one of three things happens:
-            // analyzeMsg sets the flag passed as rxFlag, an error reply sets F_rxErr, or
-            // timeoutTime ms pass. rxFlag is passed by ref to a field, so the loop sees the change
-            // made in analyzeMsg.
+            // Sends one command and blocks the UI thread until one of four things happens:
+            // analyzeMsg sets the flag passed as rxFlag, an error reply sets F_rxErr, timeoutTime
+            // ms pass, or another command starts. rxFlag is passed by ref to a field, so the loop
+            // sees the change made in analyzeMsg.
             bool ret = false;
+
+            // The waits below run the message loop, so a click can start another command
+            // meanwhile. That call restarts the stopwatch, clears the reply flags and takes the
+            // line, so this one stops waiting and returns false as soon as it sees the new call.
+            int call = ++cmdCalls;
+            cmdWaiting = true;
 
             // One stopwatch covers both the wait for a free line and the wait for the reply. The
             // whole call therefore takes about timeoutTime at most.
@@ -1067,7 +1082,7 @@ namespace MstRecord
             // reply cannot end this wait early.
             ClearRxFlag();
             // 送信フリーになるまでとりあえず待つ、timeoutTime以上待っても空かない場合は失敗
-            while (!IsTxFree() && sw.ElapsedMilliseconds < timeoutTime)
+            while (!IsTxFree() && sw.ElapsedMilliseconds < timeoutTime && call == cmdCalls)
             {
                 // DoEvents keeps the Windows Forms timers running while this loop holds the UI
                 // thread. Without it timerCom_Tick never runs: txInterval and rxTimeOut never
@@ -1076,7 +1091,7 @@ namespace MstRecord
                 System.Threading.Thread.Sleep(40);
             }
             // Nothing is sent if the line did not become free before the deadline.
-            if (sw.ElapsedMilliseconds < timeoutTime)
+            if (sw.ElapsedMilliseconds < timeoutTime && call == cmdCalls)
             {
                 // 送信フリーになったら
                 // データを送って
@@ -1086,15 +1101,16 @@ namespace MstRecord
                 if (ret)
                 {
                     // 応答が来るまで待つ
-                    while (!F_rxErr && !rxFlag && sw.ElapsedMilliseconds < timeoutTime)
+                    while (!F_rxErr && !rxFlag && sw.ElapsedMilliseconds < timeoutTime && call == cmdCalls)
                     {
                         Application.DoEvents();
                         System.Threading.Thread.Sleep(40);
                     }
-                    // 正常に応答がかえってきたときだけtrue（エラー応答・タイムアウトはfalse）
-                    ret = !F_rxErr && rxFlag;
+                    // 正常に応答がかえってきたときだけtrue（エラー応答・タイムアウト・割込みはfalse）
+                    ret = !F_rxErr && rxFlag && call == cmdCalls;
                 }
             }
+            cmdWaiting = false;
             return ret;
         }
 

@@ -78,7 +78,7 @@ namespace MstRecord
             int pn = 10;
 
             // Gives img_num a value so the Dispose at the end compiles even when k0 and k1 are
-            // both zero and no image is fetched.
+            // both zero and no image is fetched. Each fetch disposes the image before it.
             img_num = Properties.Resources.char_large_0;
 
             // Values too wide for k0 + k1 digits are clamped to all nines, so 123456 with 3 and 2
@@ -105,6 +105,7 @@ namespace MstRecord
                 // the integer part right-aligned.
                 if (str0[i] != pn)
                 {
+                    img_num.Dispose();
                     img_num = getCharBmp(size, str0[i]);
                     g.DrawImage(
                         img_num,
@@ -118,6 +119,7 @@ namespace MstRecord
 
             if (k1 > 0)
             {
+                img_num.Dispose();
                 img_num = getCharBmp(size, 11); // 小数点
                 g.DrawImage(
                         img_num,
@@ -135,6 +137,7 @@ namespace MstRecord
                 makeStr((val % pow(pn, k1)), ref str1, k1, false, draw);
                 for (i = 0; i < k1; i++)
                 {
+                    img_num.Dispose();
                     img_num = getCharBmp(size, str1[i]);
                     g.DrawImage(
                         img_num,

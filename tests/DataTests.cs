@@ -1,5 +1,7 @@
 using System;
+using System.Data;
 using System.IO;
+using System.Linq;
 using Xunit;
 
 namespace MstRecord.Tests
@@ -47,7 +49,7 @@ namespace MstRecord.Tests
             }
             for (int i = 0; i < read.Length; i++)
             {
-                read[i].Read(dir);
+                Assert.True(read[i].Read(dir));
                 Assert.Equal(kinds[i].dt.Rows.Count, read[i].dt.Rows.Count);
                 int last = read[i].dt.Rows.Count - 1;
                 Assert.Equal(day, read[i].dt.Rows[last]["Date"]);
@@ -55,10 +57,59 @@ namespace MstRecord.Tests
                 Assert.Equal(kinds[i].dt.Rows[last]["DateId"], read[i].dt.Rows[last]["DateId"]);
                 Assert.Equal(kinds[i].dt.Rows[last][values[i]], read[i].dt.Rows[last][values[i]]);
             }
+            // 終速's flag was 0, so 速度差 stays 0 once re-read from the data file.
+            Assert.Equal(0f, read[0].dt.Rows[1]["速度差"]);
             Assert.Equal("I7", read[2].dt.Rows[2]["クラブ"]);
             Assert.Equal((float[])kinds[3].dt.Rows[1]["速度列"], (float[])read[3].dt.Rows[1]["速度列"]);
             Assert.Equal(40, read[3].dt.Rows[1]["データ数"]);
             Assert.Equal((float[])kinds[4].dt.Rows[0]["速度列"], (float[])read[4].dt.Rows[0]["速度列"]);
+        }
+
+        [Fact]
+        public void ADataFileThatDoesNotLoadOrSaveWholeSaysSo()
+        {
+            string dir = Ui.TempDir();
+            string file = Path.Combine(dir, new DataPitching().DATA_FILENAME);
+            string header = "Date,DateNo,FileNo,No,初速,終速,区間,補正角\r\n";
+            string row = "03/01/2026 00:00:00,0,1,1,140.5,128,18.4,2\r\n";
+            System.Text.Encoding sjis = System.Text.Encoding.GetEncoding("Shift_JIS");
+            DataPitching data = new DataPitching();
+
+            // An unclosed quote, and a row without its values.
+            foreach (string bad in new[] { "\"140.5,128,18.4,2\r\n", "03/01/2026 00:00:00,0,1,2\r\n" })
+            {
+                File.WriteAllText(file, header + row + bad, sjis);
+                Assert.False(data.Read(dir));
+            }
+            File.WriteAllText(file, header + row, sjis);
+            Assert.True(data.Read(dir));
+            Assert.Equal(1, data.dt.Rows.Count);
+
+            Assert.False(data.Write(Path.Combine(dir, "missing")));
+            Assert.True(data.Write(dir));
+        }
+
+        [Fact]
+        public void ATextCellKeepsItsCommaAndACarBlockWithoutItsAngleIsSkipped()
+        {
+            string dir = Ui.TempDir();
+            Samples.WriteAll(dir);
+            DataGolf golf = new DataGolf();
+            golf.dt.Merge(golf.FileToTable(Path.Combine(dir, "mst1gl01.m1d"), new DateTime(2026, 3, 1), 0));
+            golf.dt.Rows[0]["クラブ"] = "W1,2";
+            Assert.True(golf.Write(dir));
+            Assert.True(golf.Read(dir));
+            Assert.Equal(3, golf.dt.Rows.Count);
+            Assert.Equal("W1,2", golf.dt.Rows[0]["クラブ"]);
+
+            // The first block's property line has the count alone; the second block is read.
+            string car = Path.Combine(dir, "mst1cr.m1d");
+            string[] speeds = new string[100];
+            for (int i = 0; i < speeds.Length; i++) speeds[i] = i < 10 ? "6" : "0";
+            File.WriteAllLines(car, new[] { "M1CR10", "10" }.Concat(speeds).Concat(new[] { "10,0.0" }).Concat(speeds));
+            DataTable rows = new DataCar().FileToTable(car, new DateTime(2026, 3, 1), 0);
+            Assert.Equal(1, rows.Rows.Count);
+            Assert.Equal(6f, rows.Rows[0]["最高速度"]);
         }
 
         [Fact]

@@ -145,6 +145,54 @@ namespace MstRecord.Tests
         }
 
         [Fact]
+        public void AnImportThatCannotReadOrSaveTheDataKeepsTheDataFilesAndTheSources()
+        {
+            Ui.Run(() =>
+            {
+                string data = Ui.TempDir();
+                string card = Ui.TempDir();
+                Samples.WriteAll(card);
+                WriteData(new DataPitching(), "mst1b101.m1d", data, DateTime.Today.AddDays(-1));
+                WriteData(new DataCar(), "mst1cr.m1d", data, DateTime.Today.AddDays(-1));
+                string pitching = Path.Combine(data, "mstrb1.mst");
+                string before = File.ReadAllText(pitching);
+                Settle(data, 0);
+                Settings.Default.DataReadSrcDel = true;
+                FormMain main = Ui.StartMain();
+
+                Func<string> import = () =>
+                {
+                    using (Dialogs d = new Dialogs { Folder = card, Act = Execute })
+                    {
+                        main.MainMenuStrip.Items[0].PerformClick();
+                        return d.Messages[0];
+                    }
+                };
+                string source = Path.Combine(card, "mst1b101.m1d");
+
+                // The car backup fails: its old backup is a folder holding a folder of the data
+                // file's name, so the data file can be neither moved nor copied there.
+                Directory.CreateDirectory(Path.Combine(data, "mstrcr.bak", "mstrcr.mst"));
+                Assert.Equal("読込み失敗しました。", import());
+                Assert.Equal(before, File.ReadAllText(pitching));
+                Assert.True(File.Exists(source));
+
+                // The batting file cannot be written: a folder has its name.
+                Directory.Delete(Path.Combine(data, "mstrcr.bak"), true);
+                Directory.CreateDirectory(Path.Combine(data, "mstrb2.mst"));
+                Assert.Equal("読込み失敗しました。", import());
+                Assert.True(File.Exists(source));
+
+                // The pitching file does not load whole, so nothing is written back.
+                File.AppendAllText(pitching, "\"1,2\r\n");
+                string spoilt = File.ReadAllText(pitching);
+                Assert.Equal("読込み失敗しました。", import());
+                Assert.Equal(spoilt, File.ReadAllText(pitching));
+                Assert.True(File.Exists(source));
+            });
+        }
+
+        [Fact]
         public void RecordsShowTheLastWeekThenTheChosenPeriod()
         {
             Ui.Run(() =>

@@ -221,6 +221,11 @@ namespace MstRecord.Tests
                 Assert.True(sprint.Visible && !pitching.Visible);
                 Assert.Equal(5, results()[0].resSprint.vNum);
                 Assert.Equal(3, results()[1].resSprint.vNum); // the ghost
+                // Each redraw lets go of the bitmap before it.
+                PictureBox box = Ui.Find<PictureBox>(sprint, "pictureBoxSprt");
+                System.Drawing.Image shown = box.Image;
+                Ui.Pump(5000, () => box.Image != shown);
+                Assert.Throws<ArgumentException>(() => shown.Width);
 
                 device.Feed("b2 100 80 150 4");
                 Ui.Pump(5000, () => !sprint.Visible);

@@ -151,6 +151,25 @@ namespace MstRecord.Tests
             });
         }
 
+        [Fact]
+        public void ACommandStartedDuringAnotherOnesWaitTakesTheLine()
+        {
+            WithConsole(new Device(), mst =>
+            {
+                // A click while GetVer waits for its reply starts GetStatus.
+                bool? status = null;
+                System.Windows.Forms.Timer click = new System.Windows.Forms.Timer { Interval = 1 };
+                click.Tick += (s, e) => { click.Stop(); status = mst.Cmd_GetStatus(); };
+                click.Start();
+                Thread.Sleep(50);
+                Stopwatch sw = Stopwatch.StartNew();
+                Assert.False(mst.Cmd_GetVer());
+                Assert.True(sw.ElapsedMilliseconds < 2000, sw.ElapsedMilliseconds + " ms");
+                Assert.True(status);
+                Assert.True(mst.Cmd_GetVer());
+            });
+        }
+
         class SpoilingDevice : Device
         {
             public bool spoil;
