@@ -441,8 +441,8 @@ namespace MstRecord
 
                 ArrayList records = new ArrayList();
                 // This thread sleeps in 100 ms steps until the worker ends, so the call returns
-                // only after the whole file is parsed. The worker's exception is handed back here,
-                // where the catch below takes it.
+                // only after the whole file is parsed. The worker's exception is kept for this
+                // thread, so it cannot end the program.
                 Exception error = null;
                 System.Threading.Thread thread = new System.Threading.Thread(delegate () { try { records = this.CsvToArrayList(filename); } catch (Exception e) { error = e; } });
                 thread.Start();
@@ -452,7 +452,7 @@ namespace MstRecord
                 }
                 if (error != null)
                 {
-                    throw error;
+                    return false;
                 }
 
 
