@@ -424,15 +424,16 @@ namespace MstRecord
                             }
 
                             // Source files are deleted only after a successful save. Each file
-                            // that cannot be deleted is skipped without notice. A break here
-                            // leaves some sources deleted and others kept, but the data is already
-                            // saved.
+                            // that cannot be deleted is skipped, and the closing message says so.
+                            // A break here leaves some sources deleted and others kept, but the
+                            // data is already saved.
                             if (success)
                             {
                                 prog = 6;   // 元データ削除
                                 formProg.Set("読込み中...", "元データ削除", prog, max);
 
                                 // 元データの削除
+                                bool delFailed = false;
                                 if (checkBoxDel.Checked)
                                 {
                                     int i_2 = 0;
@@ -452,12 +453,13 @@ namespace MstRecord
                                         }
                                         catch (Exception)
                                         {
+                                            delFailed = true;
                                         }
                                     }
                                 }
 
                                 formProg.Close();
-                                MessageBox.Show("読込み終了しました。", "MstRecord", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                                MessageBox.Show(delFailed ? "読込み終了しました。\n削除できない元データがありました。" : "読込み終了しました。", "MstRecord", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                             }
                             else
                             {

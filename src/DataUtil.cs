@@ -325,11 +325,12 @@ namespace MstRecord
         /// <returns>false when the file could not be written whole</returns>
         public bool DatatableToCsv(string filename, DataTable dt, List<string> headers)
         {
+            StreamWriter sw = null;
             try
             {
                 // Shift_JIS must match CsvToArrayList. Characters it cannot encode are written as
                 // replacement characters.
-                StreamWriter sw = new StreamWriter(filename, false, System.Text.Encoding.GetEncoding("Shift_JIS"));
+                sw = new StreamWriter(filename, false, System.Text.Encoding.GetEncoding("Shift_JIS"));
                 int columns = dt.Columns.Count;
                 List<int> headerIndex = new List<int>();
                 if (headers == null)
@@ -418,6 +419,14 @@ namespace MstRecord
             }
             catch (Exception )
             {
+                // Releases the file. A flush that fails again leaves nothing more to report.
+                try
+                {
+                    if (sw != null) sw.Close();
+                }
+                catch (Exception)
+                {
+                }
                 return false;
             }
             return true;

@@ -31,6 +31,7 @@ namespace MstRecord
                 x = 108;
                 for (int i = 0; i < 3; i++)
                 {
+                    img_no.Dispose();
                     img_no = getCharWhite(n % 10);
                     g.DrawImage(img_no, x, y);
                     n /= 10;
