@@ -81,17 +81,17 @@ namespace MstRecord
                 while ((line = sr.ReadLine()) != null)
                 {
                     ln++;
-                    float wVal, maxVal, maxVal2, 補正角;
-                    int wValState, maxValState, maxValState2;
+                    float pitchSpeed, batSpeed, ballSpeed, 補正角;
+                    int pitchState, batState, ballState;
                     string[] tokens = line.Split(',');
-                    if (tokens.Length >= 6+1 &&
-                        float.TryParse(tokens[0], out wVal) &&
-                        float.TryParse(tokens[1], out maxVal) &&
-                        float.TryParse(tokens[2], out maxVal2) &&
+                    if (tokens.Length >= 7 &&
+                        float.TryParse(tokens[0], out pitchSpeed) &&
+                        float.TryParse(tokens[1], out batSpeed) &&
+                        float.TryParse(tokens[2], out ballSpeed) &&
                         float.TryParse(tokens[3], out 補正角) &&
-                        int.TryParse(tokens[4], out wValState) &&
-                        int.TryParse(tokens[5], out maxValState) &&
-                        int.TryParse(tokens[6], out maxValState2))
+                        int.TryParse(tokens[4], out pitchState) &&
+                        int.TryParse(tokens[5], out batState) &&
+                        int.TryParse(tokens[6], out ballState))
                     {
                         sn++;
                         {
@@ -104,15 +104,15 @@ namespace MstRecord
                             dr["FileNo"] = fileNo;
                             dr["No"] = sn;
                             // A speed is kept only when its state is 1; otherwise 0 is stored.
-                            dr["投球"] = wValState == 1 ? wVal : 0;
-                            dr["バット"] = maxValState == 1 ? maxVal : 0;
-                            dr["打球"] = maxValState2 == 1 ? maxVal2 : 0;
+                            dr["投球"] = pitchState == 1 ? pitchSpeed : 0;
+                            dr["バット"] = batState == 1 ? batSpeed : 0;
+                            dr["打球"] = ballState == 1 ? ballSpeed : 0;
                             // The distance uses the raw ball speed, whatever its state flag is.
-                            dr["飛距離"] = CalcHitDist(maxVal2);
+                            dr["飛距離"] = CalcHitDist(ballSpeed);
                             dr["補正角"] = 補正角;
-                            dr["投球有効"] = wValState;
-                            dr["バット有効"] = maxValState;
-                            dr["打球有効"] = maxValState2;
+                            dr["投球有効"] = pitchState;
+                            dr["バット有効"] = batState;
+                            dr["打球有効"] = ballState;
                             ldt.Rows.Add(dr);
                         }
                     }
@@ -133,12 +133,12 @@ namespace MstRecord
                 int dateno = (int)row["DateNo"];
                 int fileno = (int)row["FileNo"];
                 int sn = (int)row["No"];
-                float wVal = (float)row["投球"];
-                float maxVal = (float)row["バット"];
-                float maxVal2 = (float)row["打球"];
+                float pitchSpeed = (float)row["投球"];
+                float batSpeed = (float)row["バット"];
+                float ballSpeed = (float)row["打球"];
                 DataUtil dataUtil = new DataUtil();
                 row["DateId"] = dataUtil.MakeDateId(date, dateno, fileno, sn);
-                row["飛距離"] = CalcHitDist(maxVal2);
+                row["飛距離"] = CalcHitDist(ballSpeed);
             }
         }
 
@@ -152,10 +152,9 @@ namespace MstRecord
         {
             float ba = 0.7f;
             float cub, squ;
-            float flig_dis = v;
-            squ = flig_dis * flig_dis;
-            cub = squ * flig_dis;
-            float rdis = ((-1.0f * cub) + (655.0f * squ) + (19550.0f * flig_dis) - 278000.0f);
+            squ = v * v;
+            cub = squ * v;
+            float rdis = ((-1.0f * cub) + (655.0f * squ) + (19550.0f * v) - 278000.0f);
             if (rdis < 0.0f) rdis = 0.0f;
             rdis = rdis * ba;
             // Adding half a unit before Floor rounds half up.

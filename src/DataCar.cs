@@ -38,7 +38,7 @@ namespace MstRecord
             MST1_FILENAME = MST1_FILENAME_;
             DATA_HEADER = DATA_HEADER_;
             DATA_RECORD_MAX = DATA_RECORD_MAX_;
-            DATA_TIME_TICK = (float)0.5;
+            DATA_TIME_TICK = DATA_TIME_TICK_;
 
             // These names match the columns that InitDataTable adds after the base columns.
             foreach (var str in mrdHeader_)
@@ -83,7 +83,7 @@ namespace MstRecord
                 int LineNum = 0;
                 int record = 0;
                 int recordMax = 0;
-                float[] vList = new float[(int)DATA_RECORD_MAX];
+                float[] vList = new float[DATA_RECORD_MAX];
                 float correctAngle = 0;
                 while ((strBuff = sr.ReadLine()) != null)
                 {
@@ -104,22 +104,22 @@ namespace MstRecord
                             if(!int.TryParse(strDatas[0], out recordMax)) break;
                             if(!float.TryParse(strDatas[1], out correctAngle)) break;
                             // Clamped so the count never indexes past vList in CalcCarIndicators.
-                            if (recordMax > (int)DATA_RECORD_MAX)
+                            if (recordMax > DATA_RECORD_MAX)
                             {
-                                recordMax = (int)DATA_RECORD_MAX;
+                                recordMax = DATA_RECORD_MAX;
                             }
                             LineNum = lineCnt;
                         }
                         else
                         {
-                            if (cnt > (int)DATA_RECORD_MAX) break;  //読込終了
+                            if (cnt > DATA_RECORD_MAX) break;  //読込終了
                             // Line cnt of the record is speed number cnt, stored at index cnt - 1
                             // because cnt 0 was the property line.
                             if (!float.TryParse(strBuff, out vList[cnt - 1])) break;
                         }
                         cnt++;
                         //Record読み込み終了かどうか確認
-                        if (cnt > (int)DATA_RECORD_MAX)
+                        if (cnt > DATA_RECORD_MAX)
                         {
                             cnt = 0;        //次のRecordのため初期化
                             record++;       //Recordのカウント
@@ -145,7 +145,7 @@ namespace MstRecord
                             dataRow["速度列"] = vList.Clone();
                             dataRow["距離列"] = CalcDList(DATA_TIME_TICK, vList);
                             float max = 0, ave = 0;
-                            CalcCarIndicators(out max, out ave, (Single[])vList, recordMax);
+                            CalcCarIndicators(out max, out ave, vList, recordMax);
                             dataRow["最高速度"] = max;
                             dataRow["平均速度"] = ave;
 
@@ -275,7 +275,7 @@ namespace MstRecord
                 float[] v = (float[])dt.Rows[dataNo]["距離列"];
                 for (int i = 0; i < dList.Length; i++)
                 {
-                    dList[i] = (float)(v[i]);
+                    dList[i] = v[i];
                 }
             }
             catch

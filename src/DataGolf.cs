@@ -71,17 +71,17 @@ namespace MstRecord
 				while( (line = sr.ReadLine()) != null) { // 1行ずつ読み込む
 					lineNum++;
 
-					float fVal1, fVal2, fVal3, fVal4;
+					float head, ball, dist, meet;
 					string club;
 					string[] sVal = line.Split(',');
 					// Lines with fewer than five fields or non-numeric first values, such as
 					// headers, are skipped. lineNum still counts them, so LineNum is the physical
 					// line in the file.
 					if (sVal.Length>=5 && 	// 項目数が５以上かつ、１～４番目の要素がfloatのとき、但し、正常なデータと確定していない
-						float.TryParse( sVal[0], out fVal1) &&
-						float.TryParse( sVal[1], out fVal2) &&
-						float.TryParse( sVal[2], out fVal3) &&
-						float.TryParse( sVal[3], out fVal4)
+						float.TryParse( sVal[0], out head) &&
+						float.TryParse( sVal[1], out ball) &&
+						float.TryParse( sVal[2], out dist) &&
+						float.TryParse( sVal[3], out meet)
 					    ) {
 						club = sVal[4].Trim();
 						// No is counted before the club check, so a skipped row still uses up a
@@ -101,17 +101,17 @@ namespace MstRecord
 							DataRow row = table.NewRow();
 							row["File"] = filename;
 							row["LineNum"] = lineNum;
-							row["DateId"] = util.MakeDateId((DateTime)date, dateNo, fileNo, No);
+							row["DateId"] = util.MakeDateId(date, dateNo, fileNo, No);
 							row["Date"] = date; // 行見出し
 							row["DateNo"] = dateNo; // 行見出し
 							row["FileNo"] = fileNo; // 行見出し
 							row["No"] = No;  // 行見出し
 
 							// 実データ
-							row["ヘッドスピード"] = fVal1;
-							row["ボールスピード"] = fVal2;
-							row["推定飛距離"] = fVal3;
-							row["ミート率"] = fVal4;
+							row["ヘッドスピード"] = head;
+							row["ボールスピード"] = ball;
+							row["推定飛距離"] = dist;
+							row["ミート率"] = meet;
 							// Stores the GolfClubA spelling, so the club filter in
 							// GetMaxMinAve_ByClub finds rows whichever spelling the file used.
 							row["クラブ"] = GolfClubA[clubNo];

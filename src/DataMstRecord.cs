@@ -153,7 +153,7 @@ namespace MstRecord
                 }
 
                 int timeMs = counter % cycleTime;
-                on = (timeMs > (cycleTime / 2)) ? true : false;
+                on = timeMs > (cycleTime / 2);
 
                 return true;
             }
@@ -194,7 +194,7 @@ namespace MstRecord
         {
             this.counter = 0;
             this.onEnd = onEnd;
-            this.on = onEnd ? true : false;
+            this.on = onEnd;
         }
 
         public bool IsOn()

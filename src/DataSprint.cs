@@ -110,7 +110,7 @@ namespace MstRecord
             DataTable dtMrd = new DataTable();
             InitDataTable(ref dtMrd);
 
-            string tmfStr;
+            string line;
             StreamReader reader = new StreamReader(filename, System.Text.Encoding.Default);
             try
             {
@@ -124,11 +124,11 @@ namespace MstRecord
                 int no = 0;
                 int num = 0;
                 float[] v = new float[DATA_RECORD_MAX];
-                while ((tmfStr = reader.ReadLine()) != null)
+                while ((line = reader.ReadLine()) != null)
                 {
                     count++;
 
-                    if (!head && tmfStr == DATA_HEADER)
+                    if (!head && line == DATA_HEADER)
                     {
                         head = true;
                         idx = 0;
@@ -138,7 +138,7 @@ namespace MstRecord
 
                     if (idx == 0)
                     {
-                        string[] strs = tmfStr.Split(',');
+                        string[] strs = line.Split(',');
                         if (strs.Length < 0)
                             continue;
 
@@ -158,7 +158,7 @@ namespace MstRecord
                     {
                         if (idx > DATA_RECORD_MAX) break;
 
-                        if (!float.TryParse(tmfStr, out v[idx - 1]))
+                        if (!float.TryParse(line, out v[idx - 1]))
                             break;
                     }
 
@@ -296,7 +296,7 @@ namespace MstRecord
                     int d0 = (int)dst[maxPt];
                     int d1 = (int)dst[dwnPt];
 
-                    sMax = (float)vMax;
+                    sMax = vMax;
                     // Sample i ends at (i + 1) × 0.1 s, so maxPt 49 gives 5.0 s.
                     st0 = (float)(maxPt +1) / 10;
                     sd0 = (float)d0;
@@ -363,12 +363,12 @@ namespace MstRecord
                 sum += src[i] * coef;
                 if (sum >= cap)
                 {
-                    dst[i++] = (float)cap;
+                    dst[i++] = cap;
                     break;
                 }
                 // Stored with +0.5 so a later int cast rounds to the nearest metre. sum itself
                 // stays unrounded.
-                dst[i] = (float)(sum + 0.5f);
+                dst[i] = sum + 0.5f;
             }
             // n must be at least 1; with n 0 this reads dst[-1] and throws.
             tmp = dst[i-1];
