@@ -22,7 +22,7 @@ namespace MstRecord
         {
             this.DoubleBuffered = true;
 
-            Font familyA = new Font(Font.FontFamily, 11);
+            Font headerFont = new Font(Font.FontFamily, 11);
             Font boldFont = new Font(Font.FontFamily, 11, FontStyle.Bold);
             // 自動設定
             AutoGenerateColumns = false;
@@ -48,7 +48,7 @@ namespace MstRecord
             // ヘッダー列
             ColumnHeadersVisible = true;
             ColumnHeadersBorderStyle = DataGridViewHeaderBorderStyle.Single;
-            ColumnHeadersDefaultCellStyle.Font = familyA;
+            ColumnHeadersDefaultCellStyle.Font = headerFont;
             ColumnHeadersDefaultCellStyle.BackColor = Color.Orange;
 
             AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells;
