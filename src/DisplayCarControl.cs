@@ -93,10 +93,10 @@ namespace MstRecord
 		// 右クリックメニュー ***************************************************************************
 		public ContextMenuStrip GetMenu()
 		{
-			toolStripMenuItemYkmhAuto.Checked = (graphYKmh == 0) ? true : false;
-			toolStripMenuItemYkmh100.Checked = (graphYKmh == 100) ? true : false;
-			toolStripMenuItemYkmh200.Checked = (graphYKmh == 200) ? true : false;
-			toolStripMenuItemYkmh400.Checked = (graphYKmh == 400) ? true : false;
+			toolStripMenuItemYkmhAuto.Checked = (graphYKmh == 0);
+			toolStripMenuItemYkmh100.Checked = (graphYKmh == 100);
+			toolStripMenuItemYkmh200.Checked = (graphYKmh == 200);
+			toolStripMenuItemYkmh400.Checked = (graphYKmh == 400);
 
 			return contextMenuStrip1;
 		}

@@ -329,7 +329,7 @@ namespace MstRecord
 
             Mst mst = displayMain.formMain.mst;
 
-            float avSpd = 0f;
+            float maxSpd = 0f;
             float maxSpdTime = 0f, maxSpdDist = 0f, maxSpdHoldTime = 0f, maxSpdHoldDist = 0f;
             float[] dList = new float[main.vNum];
 
@@ -337,7 +337,7 @@ namespace MstRecord
             // in the settings.
             utilSprint.keepCond = mst.setting.GetSprintMaxSpeedCnd();
             utilSprint.CalcSprintIndicators(
-                out avSpd,
+                out maxSpd,
                 out maxSpdTime, out maxSpdDist, out maxSpdHoldTime, out maxSpdHoldDist, dList,
                 0.1f, main.v, main.vNum);
 
@@ -350,7 +350,7 @@ namespace MstRecord
 
             // char
             drawChar(
-                true, mst.status.sprintMeasuring, avSpd,
+                true, mst.status.sprintMeasuring, maxSpd,
                 drawmaxSpdTime, drawmaxSpdDist, drawmaxSpdHoldTime, drawmaxSpdHoldDist, blink);
 
             // plot

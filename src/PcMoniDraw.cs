@@ -75,7 +75,7 @@ namespace MstRecord
             // integer places. Digit codes are 0 to 9, 10 for a blank cell, 11 for the dot and 12
             // for the hyphen.
             Bitmap img_num;
-            int i, j;
+            int i;
             int pn = 10;
 
             // Gives img_num a value so the Dispose at the end compiles even when k0 and k1 are
@@ -112,8 +112,8 @@ namespace MstRecord
                         img_num,
                         (float)x,
                         (float)y,
-                        (float)(img_num.Width * scale),
-                        (float)(img_num.Height * scale));
+                        img_num.Width * scale,
+                        img_num.Height * scale);
                 }
                 x += hp;
             }
@@ -121,16 +121,16 @@ namespace MstRecord
             if (k1 > 0)
             {
                 img_num.Dispose();
-                img_num = getCharBmp(size, 11); // 小数点
+                img_num = getCharBmp(size, (int)CharNum.kDot); // 小数点
                 g.DrawImage(
                         img_num,
                         (float)x,
                         (float)y,
-                        (float)(img_num.Width * scale),
-                        (float)(img_num.Height * scale));
+                        img_num.Width * scale,
+                        img_num.Height * scale);
                 // The dot takes only half a pitch, so the fraction digits sit closer to it than a
                 // full cell.
-                x += (int)(hp / 2);
+                x += hp / 2;
 
                 int[] str1 = new int[k1];
                 // Fraction digits keep their leading zeros: val 1205 with k1 2 gives 0 and 5, not
@@ -144,8 +144,8 @@ namespace MstRecord
                         img_num,
                         (float)x,
                         (float)y,
-                        (float)(img_num.Width * scale),
-                        (float)(img_num.Height * scale));
+                        img_num.Width * scale,
+                        img_num.Height * scale);
                     x += hp;
                 }
             }
@@ -399,7 +399,7 @@ namespace MstRecord
                     for (i = 0; i < n - 1; i++)
                     {
                         if (d[i] != 0) break;
-                        d[i] = 10;
+                        d[i] = (int)CharNum.kSpace;
                         zeroCount++;
                     }
                 }
@@ -409,7 +409,7 @@ namespace MstRecord
                 // With draw false, all n cells get the hyphen code 12 and the count stays 0.
                 for (i = n; i > 0; i--)
                 {
-                    d[i - 1] = 12; // ハイフン
+                    d[i - 1] = (int)CharNum.kHif; // ハイフン
                 }
             }
 
@@ -530,8 +530,8 @@ namespace MstRecord
                 case 7: return Properties.Resources.char_large_7;
                 case 8: return Properties.Resources.char_large_8;
                 case 9: return Properties.Resources.char_large_9;
-                case 11: return Properties.Resources.char_large_dot;
-                case 12: return Properties.Resources.char_large_hif;
+                case (int)CharNum.kDot: return Properties.Resources.char_large_dot;
+                case (int)CharNum.kHif: return Properties.Resources.char_large_hif;
             }
             return Properties.Resources.char_large_0;
         }
@@ -549,8 +549,8 @@ namespace MstRecord
                 case 7: return Properties.Resources.char_mid_7;
                 case 8: return Properties.Resources.char_mid_8;
                 case 9: return Properties.Resources.char_mid_9;
-                case 11: return Properties.Resources.char_mid_dot;
-                case 12: return Properties.Resources.char_mid_hif;
+                case (int)CharNum.kDot: return Properties.Resources.char_mid_dot;
+                case (int)CharNum.kHif: return Properties.Resources.char_mid_hif;
             }
             return Properties.Resources.char_mid_0;
         }
@@ -568,8 +568,8 @@ namespace MstRecord
                 case 7: return Properties.Resources.char_small_7;
                 case 8: return Properties.Resources.char_small_8;
                 case 9: return Properties.Resources.char_small_9;
-                case 11: return Properties.Resources.char_small_dot;
-                case 12: return Properties.Resources.char_small_hif;
+                case (int)CharNum.kDot: return Properties.Resources.char_small_dot;
+                case (int)CharNum.kHif: return Properties.Resources.char_small_hif;
             }
             return Properties.Resources.char_small_0;
         }
