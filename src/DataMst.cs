@@ -141,8 +141,7 @@ namespace MstRecord
 
         public virtual DataTable FileToTable(string filename, DateTime date, int dateNo)
         {
-            DataTable dt = new DataTable();
-            return dt;
+            return new DataTable();
         }
 
         public virtual void FillTable()
@@ -371,7 +370,7 @@ namespace MstRecord
                 dtDate.Columns.Add(str + "min", typeof(float));
             }
 
-            DateTime today = new DateTime(2000, 1, 1);
+            DateTime nextDate = new DateTime(2000, 1, 1);
 
             DateTime endTime = new DateTime(2000, 1, 1);
 
@@ -383,7 +382,7 @@ namespace MstRecord
             float[] tag = new float[numCol];
 
             bool first = true;
-            bool exceptFirstInThread = false;
+            bool dayEnded = false;
 
             for (int i = 0; i < dtSort.Rows.Count; i++)
             {
@@ -392,13 +391,13 @@ namespace MstRecord
                     first = false;
                     if (i == 0)
                     {
-                        // The first row sets the day of the first group. Later groups take today,
+                        // The first row sets the day of the first group. Later groups take nextDate,
                         // which already holds the next row's date.
-                        endTime = today = (DateTime)dtSort.Rows[i]["Date"];
+                        endTime = nextDate = (DateTime)dtSort.Rows[i]["Date"];
                     }
                     else
                     {
-                        endTime = today;
+                        endTime = nextDate;
                     }
 
                     dtCnt = 0;
@@ -428,26 +427,26 @@ namespace MstRecord
 
                 if (i == dtSort.Rows.Count - 1)
                 {
-                    exceptFirstInThread = true;
+                    dayEnded = true;
                     first = true;
                 }
                 else
                 {
                     // A group closes when the next row falls on a different calendar day, so the
                     // rows must be sorted by Date. Time of day is ignored.
-                    today = (DateTime)dtSort.Rows[i + 1]["Date"];
-                    if ((today.Year != endTime.Year) ||
-                        (today.Month != endTime.Month) ||
-                        (today.Day != endTime.Day))
+                    nextDate = (DateTime)dtSort.Rows[i + 1]["Date"];
+                    if ((nextDate.Year != endTime.Year) ||
+                        (nextDate.Month != endTime.Month) ||
+                        (nextDate.Day != endTime.Day))
                     {
-                        exceptFirstInThread = true;
+                        dayEnded = true;
                         first = true;
                     }
                 }
 
-                if (exceptFirstInThread)
+                if (dayEnded)
                 {
-                    exceptFirstInThread = false;
+                    dayEnded = false;
                     DataRow dr = dtDate.NewRow();
                     dr["Date"] = endTime;
                     dr["Count"] = dtCnt;

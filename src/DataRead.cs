@@ -122,8 +122,8 @@ namespace MstRecord
 
             // 読込むファイルの拡張子を絞る
             // 拡張子ヘッダのwhite listの設定
-            int num = 5;
-            String[] lists = new String[num];
+            int typeCount = 5;
+            String[] lists = new String[typeCount];
             // The first six characters of each MST1_FILENAME act as the allowed file name prefix.
             // Substring throws if a name is shorter than six characters.
             lists[0] = formMain.dataPitching.MST1_FILENAME.Substring(0, 6);
@@ -142,13 +142,13 @@ namespace MstRecord
             srcFiles_.Clear();
             foreach (String src in srcCpy)
             {
-                String extension = Path.GetFileName(src);
+                String fileName = Path.GetFileName(src);
                 for (int i = 0; i < lists.Length; i++)
                 {
                     // The file name (not the extension) must start with one of the prefixes. The
                     // first prefix that matches wins, so the five prefixes must not be prefixes of
                     // one another.
-                    if (extension.IndexOf(lists[i]) == 0)
+                    if (fileName.IndexOf(lists[i]) == 0)
                     {
                         srcFiles_.Add(src);
                         break;
@@ -162,7 +162,7 @@ namespace MstRecord
 
             // isMade marks which types have at least one source file. Only those types are read,
             // backed up and written.
-            bool[] isMade = new bool[num];
+            bool[] isMade = new bool[typeCount];
             List<int> index = new List<int>();
             for (int i = 0; i < isMade.Length; i++)
             {
@@ -170,10 +170,10 @@ namespace MstRecord
             }
             foreach (String src in srcFiles_)
             {
-                String extension = Path.GetFileName(src);
+                String fileName = Path.GetFileName(src);
                 for (int i = 0; i < lists.Length; i++)
                 {
-                    if (extension.IndexOf(lists[i]) == 0)
+                    if (fileName.IndexOf(lists[i]) == 0)
                     {
                         isMade[i] = true;
 
@@ -230,15 +230,14 @@ namespace MstRecord
                     formProg.Set("読込み中...", "データファイルチェック", prog, max);
 
                     // 対象日を取得
-                    DateTime tmp = dateTimePicker1.Value;
                     // The time of day is dropped, so every record in this import uses midnight of
                     // the chosen day.
-                    DateTime dt = new DateTime(tmp.Year, dateTimePicker1.Value.Month, dateTimePicker1.Value.Day);
+                    DateTime dt = new DateTime(dateTimePicker1.Value.Year, dateTimePicker1.Value.Month, dateTimePicker1.Value.Day);
                     // m1dファイルの存在チェックと新しいDateNoを取得
-                    int[] dateNo = new int[num];
+                    int[] dateNo = new int[typeCount];
                     for (int i = 0; i < isMade.Length; i++)
                     {
-                        if (isMade[i] == true)
+                        if (isMade[i])
                         {
                             switch (i)
                             {
@@ -283,14 +282,14 @@ namespace MstRecord
                         formProg.Set("読込み中...", "データ追加", prog, max);
 
                         // m1dファイルの処理
-                        int i_1  = 0;
+                        int fileCount = 0;
                         int indice = 0;
                         foreach (String src in srcFiles_)
                         {
                             // This runs on files 0, 100, 200 and so on. It keeps the progress form
                             // responsive and lets it set userBreak, but userBreak is only checked
                             // after the whole loop.
-                            if (i_1++ % 100 == 0) { Application.DoEvents(); }
+                            if (fileCount++ % 100 == 0) { Application.DoEvents(); }
 
                             // index got exactly one entry per file in srcFiles_, in the same
                             // order, because the check above uses the same prefixes and stops at
@@ -333,7 +332,7 @@ namespace MstRecord
                                 // After the first failed backup, no later type is backed up and
                                 // nothing is written at all. Backups are copies, so every data
                                 // file stays in place.
-                                if (success == false) break;
+                                if (!success) break;
 
                                 // file stays "" for types not imported. File.Exists returns false
                                 // for it, so those data files are never touched.
@@ -436,10 +435,10 @@ namespace MstRecord
                                 bool delFailed = false;
                                 if (checkBoxDel.Checked)
                                 {
-                                    int i_2 = 0;
+                                    int delCount = 0;
                                     foreach (String src in srcFiles_)
                                     {
-                                        if (i_2++ % 100 == 0) {  Application.DoEvents(); }
+                                        if (delCount++ % 100 == 0) {  Application.DoEvents(); }
 
                                         if (formProg.userBreak)
                                         {
@@ -508,15 +507,15 @@ namespace MstRecord
                 if (dialog.ShowDialog() == DialogResult.OK)
                 {
                     String root = dialog.SelectedPath;
-                    String tmp = Path.Combine(dialog.SelectedPath, SD_FOLDER_NAME);
+                    String sdPath = Path.Combine(dialog.SelectedPath, SD_FOLDER_NAME);
                     // The mst1 subfolder is preferred. If it exists but holds no .m1d file, the
                     // selected folder itself is not tried.
-                    if (Directory.Exists(tmp))
+                    if (Directory.Exists(sdPath))
                     {
-                        String[] tmpFiles = Directory.GetFiles(tmp, "*." + DATA_EXTENSION_NAME);
+                        String[] tmpFiles = Directory.GetFiles(sdPath, "*." + DATA_EXTENSION_NAME);
                         if (tmpFiles.Length > 0)
                         {
-                            path = tmp;
+                            path = sdPath;
                         }
                     }
                     else if (Directory.Exists(root))
@@ -540,8 +539,7 @@ namespace MstRecord
                 // The comparison is ordinal and case-sensitive over the length of dataPath. Any
                 // path that starts with dataPath is refused: the data folder, its subfolders, and
                 // also a sibling whose name begins with the same text.
-                int chk = String.CompareOrdinal(dataPath, 0, path, 0, dataPath.Length);
-                if (chk == 0)
+                if (String.CompareOrdinal(dataPath, 0, path, 0, dataPath.Length) == 0)
                 {
                     path = "";
                     MessageBox.Show("データ保存フォルダを読込むことはできません。", "MstRecord", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);

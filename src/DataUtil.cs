@@ -109,8 +109,7 @@ namespace MstRecord
                     Int32 year = Int32.Parse(s[0].Substring(0, 4));
                     Int32 month = Int32.Parse(s[0].Substring(4, 2));
                     Int32 day = Int32.Parse(s[0].Substring(6, 2));
-                    DateTime d = new DateTime(year, month, day, 0, 0, 0);
-                    ret = d;
+                    ret = new DateTime(year, month, day, 0, 0, 0);
                 }
             }
             catch (Exception )
@@ -186,7 +185,7 @@ namespace MstRecord
                         break;
                     default:
                         // 01~99の場合の計測Noを戻り値とする
-                        ret = Int32.Parse(filenoStr); ;
+                        ret = Int32.Parse(filenoStr);
                         break;
 
                 }
@@ -371,13 +370,13 @@ namespace MstRecord
                 // Lines end in CRLF. The reader splits on LF and trims the CR off unquoted last
                 // fields.
                 sw.Write("\r\n");
-                int idco = 0;
+                int rowCount = 0;
 
                 foreach (DataRow dr in dt.Rows)
                 {
                     // DoEvents runs on the first row and every 500th row after it, keeping the
                     // form responsive during long writes.
-                    if (idco++ % 500 == 0)
+                    if (rowCount++ % 500 == 0)
                     {
                         Application.DoEvents(); //進行状況を更新
                     }
@@ -395,8 +394,8 @@ namespace MstRecord
                                 sb.Append(a.ToString() + ',');
                             }
                             // Removes the comma appended after the last item.
-                            int index = sb.ToString().Length;
-                            str = sb.ToString().Remove(index - 1);
+                            int length = sb.ToString().Length;
+                            str = sb.ToString().Remove(length - 1);
                         }
                         else
                         {
