@@ -2075,7 +2075,7 @@ namespace MstRecord
         private void FormToSetting_Pitching(Mst.Setting setting)
         {
             // Any index other than 1, including -1, is stored as false.
-            setting.pittingMeasRpeat = comboBoxPitchingMeasRepeat.SelectedIndex == 1 ? true : false;
+            setting.pittingMeasRpeat = comboBoxPitchingMeasRepeat.SelectedIndex == 1;
             setting.pittingMinSpeed = (int)numericUpDownPitchingMinSpeed.Value;
             setting.pittingTheata = (int)numericUpDownPitchingTheta.Value;
         }
@@ -2089,7 +2089,7 @@ namespace MstRecord
 
         private void FormToSetting_Batting(Mst.Setting setting)
         {
-            setting.battingMeasRpeat = comboBoxBattingMeasRepeat.SelectedIndex == 1 ? true : false;
+            setting.battingMeasRpeat = comboBoxBattingMeasRepeat.SelectedIndex == 1;
             setting.battingMinSpeed = (int)numericUpDownBattingMinSpeed.Value;
             setting.battingTheata = (int)numericUpDownBattingTheta.Value;
         }
@@ -2149,7 +2149,7 @@ namespace MstRecord
 
         private void FormToSetting_Sprint(Mst.Setting setting)
         {
-            setting.spritMeasRepeat = comboBoxSpritMeasRepeat.SelectedIndex == 1 ? true : false;
+            setting.spritMeasRepeat = comboBoxSpritMeasRepeat.SelectedIndex == 1;
             setting.spritDist = comboBoxSpritDist.SelectedIndex;
             setting.spritDispType = comboBoxSpritDispType.SelectedIndex;
             setting.spritGraphHType = comboBoxSpritGraphHType.SelectedIndex;
@@ -2157,7 +2157,7 @@ namespace MstRecord
             setting.spritGraphHWidthTime = comboBoxSpritGraphHWidthTime.SelectedIndex;
             setting.spritGraphVWidth = comboBoxSpritGraphVWidth.SelectedIndex;
             setting.spritMaxSpeedCnd = comboBoxSprintMaxSpeedCnd.SelectedIndex;
-            setting.spritSdAuto = comboBoxSprintSdAuto.SelectedIndex == 1 ? true : false;
+            setting.spritSdAuto = comboBoxSprintSdAuto.SelectedIndex == 1;
         }
 
         private void SettingToForm_Car(Mst.Setting setting)
@@ -2170,7 +2170,7 @@ namespace MstRecord
         private void FormToSetting_Car(Mst.Setting setting)
         {
             setting.carGraphVWidth = comboBoxCarGraphVWidth.SelectedIndex;
-            setting.carSdAuto = comboBoxCarSdAuto.SelectedIndex == 1 ? true : false;
+            setting.carSdAuto = comboBoxCarSdAuto.SelectedIndex == 1;
             setting.carTheata = (int)numericUpDownCarTheta.Value;
         }
 
@@ -2260,7 +2260,7 @@ namespace MstRecord
             // Empty text, non-integer text such as "1.2", and values outside 50 to 150 are all
             // rejected.
             if (e.FormattedValue.ToString() == "" ||
-                int.TryParse(e.FormattedValue.ToString(), out value) == false ||
+                !int.TryParse(e.FormattedValue.ToString(), out value) ||
                 value < SettingDialog.golfClubCoefMin ||
                 value > SettingDialog.golfClubCoefMax)
             {
