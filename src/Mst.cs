@@ -1432,10 +1432,10 @@ namespace MstRecord
             foreach (ManagementObject mo in mc.GetInstances())
             {
                 string caption = (string)mo.GetPropertyValue("Caption");
-                string protocol = (string)mo.GetPropertyValue("DeviceID");
+                string portName = (string)mo.GetPropertyValue("DeviceID");
                 if (caption.IndexOf(deviceName) >= 0)
                 {
-                    deviceId = protocol;
+                    deviceId = portName;
                     break;
                 }
             }
@@ -1720,7 +1720,7 @@ namespace MstRecord
         {
             plen = 1;
             // The mode byte is the MeasMode value. Example: car is sent as 5.
-            buf[5] = (byte)(int)measCtrl.measMode;
+            buf[5] = (byte)measCtrl.measMode;
         }
         private void makeMsgMeas(ref byte[] buf, ref int plen, byte c1, byte c2)
         {
@@ -1971,7 +1971,7 @@ namespace MstRecord
                             }
                         case rxStat_t.WaitLenH:
                             {
-                                int tmp = (int)c;
+                                int tmp = c;
                                 tmp = tmp << 8;
                                 rxPlen = rxPlen | tmp;
 
@@ -2314,7 +2314,7 @@ namespace MstRecord
                 // Fixed ASCII fields from the first parameter: type is 10 bytes at rxBuf[5], date
                 // 10 at rxBuf[15], number 4 at rxBuf[25]. Bytes a short reply does not send are
                 // zero from the clear at STX and decode as NUL characters.
-                ver.type = Encoding.ASCII.GetString(rxBuf, 5, 10);
+                ver.type = Encoding.ASCII.GetString(rxBuf, POS_PRM, 10);
                 ver.date = Encoding.ASCII.GetString(rxBuf, 15, 10);
                 ver.number = Encoding.ASCII.GetString(rxBuf, 25, 4);
             }
@@ -2333,7 +2333,7 @@ namespace MstRecord
             byte c = rxBuf[POS_PRM + 0];
             // Same bit layout as makeMsgMeas. Signal reads back only as sig1 or sig2, and a filter
             // value of 3 reads back as Filter.none.
-            status.measuring = ((c & 0x01) == 0x01) ? true : false;
+            status.measuring = ((c & 0x01) == 0x01);
             status.signal = (MeasCtrl.Signal)((c >> 1) & 0x01);
             status.filter = (MeasCtrl.Filter)((c >> 2) & 0x03);
 
@@ -2351,15 +2351,15 @@ namespace MstRecord
             c = rxBuf[POS_PRM + 3];
             // Byte 3 bits: 0 USB power, 1 measuring, 2 mic power, 3 SD card, 4-5 battery level (0
             // to 3), 6 USB link, 7 remote.
-            status.usbPwr = ((c & 0x01) == 0x01) ? true : false;
-            status.measuring = (((c >> 1) & 0x01) == 0x01) ? true : false;
-            status.msPwr = (((c >> 2) & 0x01) == 0x01) ? true : false;
-            status.sdIn = (((c >> 3) & 0x01) == 0x01) ? true : false;
+            status.usbPwr = ((c & 0x01) == 0x01);
+            status.measuring = (((c >> 1) & 0x01) == 0x01);
+            status.msPwr = (((c >> 2) & 0x01) == 0x01);
+            status.sdIn = (((c >> 3) & 0x01) == 0x01);
             status.battLv = ((c >> 4) & 0x03);
-            status.usbOk = (((c >> 6) & 0x01) == 0x01) ? true : false;
-            status.isRemote = (((c >> 7) & 0x01) == 0x01) ? true : false;
+            status.usbOk = (((c >> 6) & 0x01) == 0x01);
+            status.isRemote = (((c >> 7) & 0x01) == 0x01);
             c = rxBuf[POS_PRM + 4];
-            status.sprintMeasuring = ((c & 0x01) == 0x01) ? true : false;
+            status.sprintMeasuring = ((c & 0x01) == 0x01);
             c = rxBuf[POS_PRM + 5];
             // Only the low 7 bits are the count, 0 to 127, the same width as in the result reply.
             // golfMeasuring, signal and filter are not in this reply; they come from the result
@@ -2372,16 +2372,16 @@ namespace MstRecord
             byte c = rxBuf[POS_PRM + 0];
             // Result byte 0 holds measCount in bits 0-6 (0 to 127) and measuring in bit 7.
             status.measCount = c & 0x7f;
-            status.measuring = (((c >> 7) & 0x01) == 0x01) ? true : false;
+            status.measuring = (((c >> 7) & 0x01) == 0x01);
 
             c = rxBuf[POS_PRM + 1];
             // Result byte 1 holds the mode in bits 0-3, result valid in bit 4, history valid in
             // bit 5 and golf measuring in bit 6. This mode, not measCtrl.measMode, chooses the
             // decoder below and the text in Res_ToString.
             status.measMode = (MeasCtrl.MeasMode)(c & 0x0f);
-            measResult.resultValid = (((c >> 4) & 0x01) == 0x01) ? true : false;
-            measResult.nhistValid = (((c >> 5) & 0x01) == 0x01) ? true : false;
-            status.golfMeasuring = (((c >> 6) & 0x01) == 0x01) ? true : false;
+            measResult.resultValid = (((c >> 4) & 0x01) == 0x01);
+            measResult.nhistValid = (((c >> 5) & 0x01) == 0x01);
+            status.golfMeasuring = (((c >> 6) & 0x01) == 0x01);
             // Bytes 2-3 hold a little-endian number. It is the record number for pitching, batting
             // and golf, and the count of valid samples for sprint and car. The record itself
             // starts at POS_PRM + 4, which is rxBuf[9].
@@ -2439,8 +2439,8 @@ namespace MstRecord
         {
             // Parameter 0 is the mode, 1 the block number, 2-3 the record count. Records start at
             // POS_PRM + 4.
-            status.measMode = (MeasCtrl.MeasMode)((int)(rxBuf[POS_PRM + 0]));
-            int num = (int)rxBuf[POS_PRM + 1];
+            status.measMode = (MeasCtrl.MeasMode)rxBuf[POS_PRM + 0];
+            int block = rxBuf[POS_PRM + 1];
             int histNum = rxBuf[POS_PRM + 2] + rxBuf[POS_PRM + 3] * 256;
             // The reply echoes CMD1. A reply to a clear request has no records, but
             // status.measMode has already been updated from it.
@@ -2458,7 +2458,7 @@ namespace MstRecord
                     anlHistB2(histNum);
                     break;
                 case MeasCtrl.MeasMode.golf:
-                    anlHistGolf(histNum, num);
+                    anlHistGolf(histNum, block);
                     break;
                 case MeasCtrl.MeasMode.sprt:
                     anlHistSprt();
@@ -2546,17 +2546,17 @@ namespace MstRecord
             byte c = rxBuf[POS_PRM + 2];
             setting.sysBlinkTime = c & 0x0f;
             setting.sysLcdContrast = (c >> 4) & 0x0f;
-            setting.pittingMeasRpeat = ((rxBuf[POS_PRM + 3] & 0x01) == 0x01) ? true : false;
+            setting.pittingMeasRpeat = ((rxBuf[POS_PRM + 3] & 0x01) == 0x01);
             setting.pittingMinSpeed = rxBuf[POS_PRM + 4];
             setting.pittingTheata = rxBuf[POS_PRM + 5];
-            setting.battingMeasRpeat = ((rxBuf[POS_PRM + 6] & 0x01) == 0x01) ? true : false;
+            setting.battingMeasRpeat = ((rxBuf[POS_PRM + 6] & 0x01) == 0x01);
             setting.battingMinSpeed = rxBuf[POS_PRM + 7];
             setting.battingTheata = rxBuf[POS_PRM + 8];
             c = rxBuf[POS_PRM + 9];
-            setting.spritMeasRepeat = ((c & 0x01) == 0x01) ? true : false;
+            setting.spritMeasRepeat = ((c & 0x01) == 0x01);
             setting.spritDispType = (c >> 1) & 0x01;
             setting.spritGraphHType = (c >> 2) & 0x01;
-            setting.spritSdAuto = (((c >> 3) & 0x01) == 0x01) ? true : false;
+            setting.spritSdAuto = (((c >> 3) & 0x01) == 0x01);
             setting.spritGraphHWidthDist = (c >> 4) & 0x03;
             setting.spritGraphHWidthTime = (c >> 6) & 0x03;
             c = rxBuf[POS_PRM + 10];
@@ -2593,7 +2593,7 @@ namespace MstRecord
 
             c = rxBuf[POS_PRM + 51];
             setting.carGraphVWidth = (c & 0x03);
-            setting.carSdAuto = ((((c >> 2) & 0x01) == 0x01) ? true : false);
+            setting.carSdAuto = (((c >> 2) & 0x01) == 0x01);
             setting.carTheata = rxBuf[POS_PRM + 52];
 
             c = rxBuf[POS_PRM + 53];
