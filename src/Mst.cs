@@ -184,11 +184,7 @@ namespace MstRecord
             #endregion
             public Status Copy()
             {
-                Status obj;
-
-                obj = (Status)Clone();
-
-                return obj;
+                return (Status)Clone();
             }
 
             public override string ToString()
@@ -289,9 +285,9 @@ namespace MstRecord
                 // Flags byte: bits 0-4 the time (0 to 31), bit 5 vv0, bit 6 vv1, bit 7 vd.
                 // Example: A3 gives t 3, vv0 true, vv1 false, vd true.
                 t = t_ & (0x1f);
-                vv0 = ((t_ >> 5) & 1) == 1 ? true : false;
-                vv1 = ((t_ >> 6) & 1) == 1 ? true : false;
-                vd = ((t_ >> 7) & 1) == 1 ? true : false;
+                vv0 = ((t_ >> 5) & 1) == 1;
+                vv1 = ((t_ >> 6) & 1) == 1;
+                vd = ((t_ >> 7) & 1) == 1;
             }
 
             public override string ToString()
@@ -343,9 +339,9 @@ namespace MstRecord
                 v1 = data[offset + 2];
                 byte t_ = data[offset + 3];
                 t = t_ & (0x1f);
-                vv0 = ((t_ >> 5) & 1) == 1 ? true : false;
-                vvb = ((t_ >> 6) & 1) == 1 ? true : false;
-                vv1 = ((t_ >> 7) & 1) == 1 ? true : false;
+                vv0 = ((t_ >> 5) & 1) == 1;
+                vvb = ((t_ >> 6) & 1) == 1;
+                vv1 = ((t_ >> 7) & 1) == 1;
 
             }
 
@@ -619,10 +615,10 @@ namespace MstRecord
             public int nhisGolf = -1; // ゴルフ履歴計測数
 
             //履歴は指定されたモードの履歴分をすべて取得
-            public ResultPitching[] resPitching = new ResultPitching[200];
-            public ResultBatting[] resBatting = new ResultBatting[200];
+            public ResultPitching[] resPitching = new ResultPitching[ResultPitching.RESULT_NUM_MAX];
+            public ResultBatting[] resBatting = new ResultBatting[ResultBatting.RESULT_NUM_MAX];
             // ゴルフのみ500あります、範囲外は注意してください
-            public ResultGolf[] resGolf = new ResultGolf[500];
+            public ResultGolf[] resGolf = new ResultGolf[ResultGolf.RESULT_NUM_MAX];
 
             /// <summary>
             /// Array slots start null, and anlHist calls Set on every one, so each slot is filled
@@ -656,20 +652,17 @@ namespace MstRecord
             }
             public string Pitching_ToString()
             {
-                string buf = "";
-                return buf;
+                return "";
             }
 
             public string Batting_ToString()
             {
-                string buf = "";
-                return buf;
+                return "";
             }
 
             public string Golf_ToString()
             {
-                string buf = "";
-                return buf;
+                return "";
             }
 
 
@@ -1321,7 +1314,7 @@ namespace MstRecord
 
             // The requested state is toggled locally before sending and does not follow
             // status.measuring.
-            measCtrl.start = !measCtrl.start ? true : false;
+            measCtrl.start = !measCtrl.start;
             Cmd_CtrlMeas();
 
             this.toolStripButtonStartStopMeas.Enabled = true;
