@@ -8,7 +8,7 @@ using Xunit;
 namespace MstRecord.Tests
 {
     /// <summary>
-    /// The main window as the program starts it: start-up (J1), import (J2) and its views (J3-J5).
+    /// The main window as the program starts it: start-up, import and its views.
     /// </summary>
     public class MainTests
     {

@@ -12,7 +12,7 @@ using Xunit;
 namespace MstRecord.Tests
 {
     /// <summary>
-    /// Device settings (J6) and the PC monitor (J8), opened from the main menu, and the rules they rest on.
+    /// Device settings and the PC monitor, opened from the main menu, and the rules they rest on.
     /// </summary>
     public class MonitorSettingTests
     {

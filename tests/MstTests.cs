@@ -12,7 +12,7 @@ using Mode = MstRecord.Mst.MeasCtrl.MeasMode;
 namespace MstRecord.Tests
 {
     /// <summary>
-    /// The device console (J7): Mst's own commands against the device stand-in, and the rules they rest on.
+    /// The device console: Mst's own commands against the device stand-in, and the rules they rest on.
     /// </summary>
     public class MstTests
     {
