@@ -391,8 +391,8 @@ namespace MstRecord
                     first = false;
                     if (i == 0)
                     {
-                        // The first row sets the day of the first group. Later groups take nextDate,
-                        // which already holds the next row's date.
+                        // The first row sets the day of the first group. Later groups take
+                        // nextDate, which already holds the next row's date.
                         endTime = nextDate = (DateTime)dtSort.Rows[i]["Date"];
                     }
                     else
